@@ -1691,8 +1691,8 @@ namespace _1W485
         private void MianForm_Shown(object sender, EventArgs e)
         {
             // The form is closed through its own BeginInvoke because it belongs to the tishi
-            // thread; this assumes tishi has already created it.
-            if (isend)
+            // thread; it is only there when Activated fired during Load.
+            if (isend && form != null)
             {
                 System.Threading.Thread.Sleep(500);
                 this.AllowTransparency = false;
