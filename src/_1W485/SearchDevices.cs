@@ -32,21 +32,21 @@ namespace _1W485
             MaximizeBox = false;
             MinimizeBox = false;
             ClientSize = new Size(330, 250);
-            AddLabel(en ? "Port:" : "端口:", 12, 15);
+            AddLabel(en ? "Port:" : "端口:", 12, 15, 95);
             cboport.DropDownStyle = ComboBoxStyle.DropDownList;
             cboport.SetBounds(110, 12, 100, 21);
             for (int i = 1; i <= 20; i++)
                 cboport.Items.Add("COM" + i);
             cboport.SelectedIndex = 0;
-            AddLabel(en ? "Address from:" : "起始地址:", 12, 45);
+            AddLabel(en ? "Address from:" : "起始地址:", 12, 45, 95);
             numfrom.SetBounds(110, 42, 60, 21);
-            AddLabel(en ? "to:" : "至:", 180, 45);
-            numto.SetBounds(210, 42, 60, 21);
+            AddLabel(en ? "to:" : "至:", 178, 45, 30);
+            numto.SetBounds(212, 42, 60, 21);
             numfrom.Minimum = numto.Minimum = 1;
             numfrom.Maximum = numto.Maximum = 255;
             numto.Value = 255;
             btnsearch.Text = en ? "Search" : "搜索";
-            btnsearch.SetBounds(230, 10, 80, 25);
+            btnsearch.SetBounds(232, 10, 80, 25);
             btnsearch.Click += new EventHandler(btnsearch_Click);
             progress.SetBounds(12, 75, 300, 18);
             lblstate.SetBounds(12, 100, 300, 18);
@@ -55,11 +55,11 @@ namespace _1W485
             Load += new EventHandler(SearchDevices_Load);
         }
 
-        private void AddLabel(string text, int x, int y)
+        private void AddLabel(string text, int x, int y, int width)
         {
             Label label = new Label();
             label.Text = text;
-            label.SetBounds(x, y, 95, 18);
+            label.SetBounds(x, y, width, 18);
             Controls.Add(label);
         }
 
