@@ -530,7 +530,8 @@ namespace _1W485
                 // Polling is stopped before the relay command so that the read thread does not use
                 // the serial port at the same time. The timer is turned back on whether the set
                 // succeeded or not.
-                mianForm.threadReadData.Abort();
+                if (mianForm.threadReadData != null)
+                    mianForm.threadReadData.Abort();
                 if (DeviceADL.SetDeviceRelay(mianForm.spcom, dev, ok))
                 {
                     n1.Checked = true;
