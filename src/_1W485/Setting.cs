@@ -312,17 +312,17 @@ namespace _1W485
                 {
                     if (Settings.Default.Language)
                     {
-                        Garvoria.LanguageLibrary.SetLanguage.SetLang("en-US", this, typeof(MianForm));
+                        Garvoria.LanguageLibrary.SetLanguage.SetLang("en-US", mianform, typeof(MianForm));
                     }
                     else
                     {
-                        Garvoria.LanguageLibrary.SetLanguage.SetLang("zh-CHS", this, typeof(MianForm));
+                        Garvoria.LanguageLibrary.SetLanguage.SetLang("zh-CHS", mianform, typeof(MianForm));
                     }
                 }
                 Settings.Default.Save();
                 // The restart launches this executable from the startup folder before the running
                 // process exits.
-                string path = Application.StartupPath + "\\RF4432.exe";
+                string path = System.IO.Path.Combine(Application.StartupPath, "RF4432.exe");
                 if (Settings.Default.Language)
                 {
                     if (!isch)
