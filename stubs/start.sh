@@ -5,6 +5,8 @@ root=$(cd "$(dirname "$0")/.." && pwd)
 mkdir -p "$root/run" && cd "$root/run" || exit 1
 dotnet build -nologo -v q "$root/RF4432.csproj" -o bin >/dev/null || exit 1
 source "$root/stubs/link.sh"
+/usr/bin/python3 "$root/stubs/mailserver.py" "$PWD/Maildir" &
+STANDIN_PIDS="$STANDIN_PIDS $!"
 trap 'kill $STANDIN_PIDS 2>/dev/null' EXIT
 MONO_IOMAP=all LD_PRELOAD=$LD_PRELOAD_SHIM mono bin/RF4432.exe
 # The language switch starts the program again: wait for that one too.

@@ -111,10 +111,8 @@ namespace _1W485
             {
                 bool isset = false;
                 bool iserror = false;
-                // Probe values are only formatted, and the error flag only set, when the Units
-                // setting is true; otherwise msg and the other strings keep the previous probe's
-                // values.
-                if (Properties.Settings.Default.Units)
+                // Probe values are formatted in the unit of the Units setting; an out-of-range
+                // reading sets the error flag.
                 {
                     if (p.Tem >= -50 && p.Tem <= 120)
                     {

@@ -568,9 +568,6 @@ namespace _1W485
             mailMessage.Body = GetAltermMsg(dicts);
             SmtpClient smtpClient = new SmtpClient();
             smtpClient.Host = textBox4.Text.Trim();
-            // Credentials are set explicitly before Send, which replaces the default credentials
-            // turned on here.
-            smtpClient.UseDefaultCredentials = true;
             // Gmail gets port 587 with SSL. Every other host except the fourth preset host keeps
             // the default port with SSL on; that preset host is contacted without SSL.
             if (smtpClient.Host == "smtp.gmail.com")
@@ -647,7 +644,6 @@ namespace _1W485
             mailMessage.Body =msgtext;
             SmtpClient smtpClient = new SmtpClient();
             smtpClient.Host = textBox4.Text.Trim();
-            smtpClient.UseDefaultCredentials = true;
             if (smtpClient.Host == "smtp.gmail.com")
             {
                 smtpClient.Port = 587;
@@ -775,7 +771,6 @@ namespace _1W485
             }
             SmtpClient smtpClient = new SmtpClient();
             smtpClient.Host = textBox4.Text.Trim();
-            smtpClient.UseDefaultCredentials = true;//设置权限
             if (smtpClient.Host == "smtp.gmail.com")
             {
                 smtpClient.Port = 587;
