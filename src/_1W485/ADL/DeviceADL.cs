@@ -1683,9 +1683,9 @@ namespace _1W485.ADL
                     else
                         pobr.ProbeId = pobr.ProbeId + refbyte[ce];
 
+                    ce++;
                     if (tt == 8)
                         break;
-                    ce++;
                 }
                 device.Probelist.Add(pobr);
                 index++;
