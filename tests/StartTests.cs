@@ -19,7 +19,7 @@ namespace RF4432.Tests
                 Assert.Equal("AddressInfo", doc.DocumentElement.Name);
                 Assert.True(Directory.Exists(Path.Combine(Harness.DataDir, "Data")));
                 Assert.Equal("设备列表", main.tvdevicelist.Nodes[0].Text);
-                Assert.Contains(main.MdiChildren, f => f is NewMSN);
+                Assert.Equal("空", Harness.Field<System.Windows.Forms.TreeView>(Harness.Child<NewMSN>(main), "tVContactor").Nodes[0].Nodes[0].Text);
                 Assert.Contains(main.MdiChildren, f => f is NewEmail);
                 Assert.Contains(main.MdiChildren, f => f.Name == "SearchDevices");
             }
