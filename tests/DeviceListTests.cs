@@ -106,7 +106,7 @@ namespace RF4432.Tests
         }
 
         [Fact]
-        public void ChangeToATakenAddressIsRefused()
+        public void ChangeToATakenOrOutOfRangeAddressIsRefused()
         {
             MianForm main = Harness.Start();
             try
@@ -115,6 +115,12 @@ namespace RF4432.Tests
                 Harness.AddDevice(main, "06");
                 ChangeAddress(main, "06", "5");
                 Assert.Contains("05设备已存在!", Harness.Messages);
+                UpdateDevice up = new UpdateDevice { MdiParent = main, mianForm = main };
+                up.Show();
+                Harness.Field<TextBox>(up, "textBox1").Text = "300";
+                Assert.Equal("", Harness.Field<TextBox>(up, "textBox1").Text);
+                Assert.False(Harness.Field<Button>(up, "button1").Enabled);
+                up.Close();
                 Assert.True(_1W485.ADL.DeviceADL.IsExist("06", main.spcom));
             }
             finally { Harness.Stop(main); }
