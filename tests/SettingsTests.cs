@@ -65,12 +65,17 @@ namespace RF4432.Tests
         }
 
         [Fact]
-        public void PerProbeLimitsAreKeptInAddressXmlAndReadBackAtStart()
+        public void AlarmLimitsAreSavedAndPerProbeOnesReadBackFromAddressXml()
         {
             MianForm first = Harness.Start();
             Harness.AddDevice(first, "05");
             Settings.Default.ComName = "COM1";
             Setting set = OpenSetting(first);
+            Harness.Field<CheckBox>(set, "chbisall").Checked = true;
+            Harness.Field<TextBox>(set, "txtbaojin").Text = "40";
+            Harness.Field<TextBox>(set, "txtchizhi").Text = "5";
+            Harness.Field<Button>(set, "button1").PerformClick();
+            Assert.Equal(new[] { "40", "5" }, new[] { Settings.Default.TemAlerting, Settings.Default.SluggishTemp });
             Harness.Field<CheckBox>(set, "chbisziding").Checked = true;
             Harness.Field<ComboBox>(set, "cboaddress").SelectedItem = "05";
             Harness.Field<ComboBox>(set, "cboprobes").SelectedItem = "B0";
@@ -86,7 +91,7 @@ namespace RF4432.Tests
                 Probe b0 = DeviceCollection.devicelist.Single().Probelist.First(p => p.ProbeName == "B0");
                 Assert.Equal(30.5, b0.AlarmTemp);
                 Assert.Equal(10, b0.SluggishTemp);
-                Assert.True(Settings.Default.IsAlerting);
+                Assert.True(Settings.Default.IsAlerting && Settings.Default.IsAllAlerting);
             }
             finally { Harness.Stop(main); }
         }
