@@ -79,6 +79,13 @@ namespace RF4432.Tests
             main.Dispose();
         }
 
+        /// <summary>One poll of the next device, as a timer tick starts it, on this thread.</summary>
+        public static void Poll(MianForm main)
+        {
+            main.ReadData();
+            Pump(100);
+        }
+
         public static void Pump(int ms)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);

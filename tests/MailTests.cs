@@ -33,12 +33,6 @@ namespace RF4432.Tests
             return mail;
         }
 
-        static void Tick(MianForm main)
-        {
-            main.ReadData();
-            Harness.Pump(100);
-        }
-
         [Fact]
         public void ApplySavesTheAccount()
         {
@@ -62,7 +56,7 @@ namespace RF4432.Tests
             try
             {
                 Harness.AddDevice(main, "05");
-                Tick(main);
+                Harness.Poll(main);
                 NewEmail mail = Account(main);
                 Harness.Field<CheckBox>(mail, "checkBox_Emailenable").Checked = true;
                 Harness.Field<CheckBox>(mail, "checkBox_1by1").Checked = true;
@@ -84,7 +78,7 @@ namespace RF4432.Tests
             try
             {
                 Harness.AddDevice(main, "05");
-                Tick(main);
+                Harness.Poll(main);
                 Settings.Default.IsAlerting = true;
                 DeviceCollection.devicelist[0].Probelist.First(p => p.ProbeName == "B0").AlarmTemp = 20;
                 DeviceCollection.devicelist[0].Probelist.First(p => p.ProbeName == "F0").AlarmTemp = 30;
@@ -116,7 +110,7 @@ namespace RF4432.Tests
                 AxWMPLib.AxWindowsMediaPlayer player = Harness.Field<AxWMPLib.AxWindowsMediaPlayer>(main, "axWindowsMediaPlayer1");
                 Device device = DeviceCollection.devicelist.Single();
                 Harness.SetTemperature("05", "F2", 35);
-                Tick(main);
+                Harness.Poll(main);
                 Assert.True(player.Playing);
                 Assert.Equal(Settings.Default.SoundPath, player.URL);
                 DeviceADL.ReadRealy(main.spcom, device);
@@ -125,7 +119,7 @@ namespace RF4432.Tests
                 Assert.Contains("Device:05", Mails()[0]);
                 Assert.Contains("ProbeName:F2\tTemp:35.00C", Mails()[0]);
                 Harness.SetTemperature("05", "F2", 26);
-                Tick(main);
+                Harness.Poll(main);
                 Assert.False(player.Playing);
                 DeviceADL.ReadRealy(main.spcom, device);
                 Assert.False(device.Relay);

@@ -62,7 +62,7 @@ namespace RF4432.Tests
                 try
                 {
                     Harness.AddDevice(main, "05");
-                    main.ReadData();
+                    Harness.Poll(main);
                     NewMSN msn = Login(main, "user@example.com", "secret1");
                     Assert.Equal("USR user@example.com", friend.Accept());
                     Harness.Until(() => msn.messenger.Connected && Harness.Field<Label>(msn, "lb_hellomsnloading").Visible);

@@ -23,12 +23,6 @@ namespace RF4432.Tests
             return Find(Forms.shilist[address], "gbcls/rhtdatas").Text;
         }
 
-        static void Poll(MianForm main)
-        {
-            main.ReadData();
-            Harness.Pump(100);
-        }
-
         [Fact]
         public void StartPollsAndRealTimeWindowFollowsTheDevice()
         {
@@ -79,12 +73,12 @@ namespace RF4432.Tests
                 Harness.AddDevice(main, "06");
                 DataGridView grid = (DataGridView)Find(Forms.loglist["06"], "gvlogs");
                 Assert.Equal(new[] { "NO", "Time", "B0", "B1", "B2" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
-                for (int i = 0; i < 4; i++) Poll(main);
+                for (int i = 0; i < 4; i++) Harness.Poll(main);
                 Assert.Equal(3, grid.Rows.Count - (grid.AllowUserToAddRows ? 1 : 0));
                 Assert.Equal("20.00C", grid.Rows[2].Cells[2].Value);
                 Assert.Contains("06日志记录数超过设置的最大记录数，将不再记录。", main.txtMessageBox.Text);
                 Settings.Default.IsLogClear = true;
-                Poll(main);
+                Harness.Poll(main);
                 Assert.Equal(1, grid.Rows[0].Cells[0].Value);
                 Assert.Equal(1, grid.Rows.Count - (grid.AllowUserToAddRows ? 1 : 0));
             }
@@ -103,15 +97,15 @@ namespace RF4432.Tests
                 Device device = DeviceCollection.devicelist.Single();
                 string first = Path.Combine(Settings.Default.FilePath, device.FileName);
                 System.Threading.Thread.Sleep(1000);
-                Poll(main);
-                Poll(main);
+                Harness.Poll(main);
+                Harness.Poll(main);
                 string[] lines = File.ReadAllLines(first);
                 Assert.Equal("NO,Time,B0,B1,B2", lines[0]);
                 Assert.Equal(3, lines.Length);
                 Assert.StartsWith("2,", lines[2]);
                 Assert.EndsWith(",20.00C,21.50C,19.75C", lines[1]);
                 Assert.NotEqual(first, Path.Combine(Settings.Default.FilePath, device.FileName));
-                Poll(main);
+                Harness.Poll(main);
                 Assert.StartsWith("1,", File.ReadAllLines(Path.Combine(Settings.Default.FilePath, device.FileName))[1]);
             }
             finally { Harness.Stop(main); }
@@ -127,12 +121,12 @@ namespace RF4432.Tests
                 Harness.AddDevice(main, "05");
                 AxTeeChart.AxTChart chart = (AxTeeChart.AxTChart)Find(Forms.currtlist["05"], "Curve");
                 Assert.Equal(new[] { "F0", "F2", "B0", "B1" }, Enumerable.Range(0, chart.SeriesCount).Select(chart.SeriesTitleLegend));
-                for (int i = 0; i < 3; i++) Poll(main);
+                for (int i = 0; i < 3; i++) Harness.Poll(main);
                 Assert.Equal(2, chart.Series(0).Points.Count);
                 Assert.Equal(22.25f, chart.Series(2).Points[1].Y);
                 Assert.Contains("05曲线记录值个数超过设置的最大记录个数,将不会继续记录.", main.txtMessageBox.Text);
                 Settings.Default.IsCurveClear = true;
-                Poll(main);
+                Harness.Poll(main);
                 Assert.Single(chart.Series(0).Points);
             }
             finally { Harness.Stop(main); }
