@@ -64,6 +64,22 @@ namespace RF4432.Tests
         }
 
         [Fact]
+        public void PollingResumesAfterTheRelayButtonAbortedARunningRead()
+        {
+            MianForm main = Harness.Start();
+            try
+            {
+                Harness.AddDevice(main, "05");
+                main.btnStart.PerformClick();
+                Harness.Until(() => main.threadReadData != null && main.threadReadData.IsAlive);
+                ((RadioButton)Find(Forms.shilist["05"], "gbcls/plinfo/gbrelay/On")).PerformClick();
+                Harness.SetTemperature("05", "F0", 31.25);
+                Harness.Until(() => RealTimeText("05").Contains("F0\t\t31.25C"));
+            }
+            finally { Harness.Stop(main); }
+        }
+
+        [Fact]
         public void LogStopsAtMaxLogNumOrRestartsWhenClearIsOn()
         {
             MianForm main = Harness.Start();

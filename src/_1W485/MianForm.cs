@@ -896,7 +896,7 @@ namespace _1W485
                 else
                     MessageBox.Show("No device");
             }
-            else if (threadReadData != null && threadReadData.ThreadState == System.Threading.ThreadState.Stopped)
+            else if (threadReadData != null && !threadReadData.IsAlive)
             {
                 threadReadData = new Thread(ReadData);
                 threadReadData.IsBackground = true;
