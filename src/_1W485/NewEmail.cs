@@ -1446,10 +1446,7 @@ namespace _1W485
                     sendbaojinemail.IsBackground = true;
                     for (int j = 0; j < DeviceCollection.devicelist.Count; j++)//遍历所有主机
                     {
-                        // The loop runs once per device, but the device is picked by the field
-                        // index rather than by j, so which devices are read depends on where index
-                        // stood when this tick started.
-                        Device device = DeviceCollection.devicelist[index];
+                        Device device = DeviceCollection.devicelist[j];
 
                          List<Probe> probelist = new List<Probe>();//收集报警探头
 
