@@ -89,31 +89,12 @@ namespace RF4432.Tests
                 Harness.Until(() => Mails().Length == 1, 20000);
                 Assert.Contains("Name:B0,\tTem:22.25C", Mails()[0]);
                 Assert.DoesNotContain("Name:F0", Mails()[0]);
-                Settings.Default.IsAlerting = false;
-                Harness.Until(() => Harness.Messages.Contains("未开启报警设置!"));
-                Assert.False(Harness.Field<CheckBox>(mail, "checkBox_AlarmSend").Checked);
-            }
-            finally { Harness.Stop(main); }
-        }
-
-        [Fact]
-        public void AlarmMailTickAfterADeviceWasAddedLooksAtEveryDevice()
-        {
-            MianForm main = Harness.Start();
-            try
-            {
-                Harness.AddDevice(main, "05");
-                Harness.Poll(main);
-                Settings.Default.IsAlerting = true;
-                DeviceCollection.devicelist[0].Probelist.First(p => p.ProbeName == "B0").AlarmTemp = 20;
-                NewEmail mail = Account(main);
-                Harness.Field<CheckBox>(mail, "checkBox_Emailenable").Checked = true;
-                Harness.Field<CheckBox>(mail, "checkBox_AlarmSend").Checked = true;
-                Harness.Call(mail, "checkBox_AlarmSend_Click", null, null);
-                Harness.Until(() => Mails().Length == 1, 20000);
                 Harness.AddDevice(main, "06");
                 Harness.Until(() => Mails().Length == 2, 20000);
                 Assert.All(Mails(), m => Assert.Contains("Device:05", m));
+                Settings.Default.IsAlerting = false;
+                Harness.Until(() => Harness.Messages.Contains("未开启报警设置!"));
+                Assert.False(Harness.Field<CheckBox>(mail, "checkBox_AlarmSend").Checked);
             }
             finally { Harness.Stop(main); }
         }
