@@ -69,8 +69,6 @@ namespace _1W485
 
         private Thread byemail = null;
 
-        private int index = 0;
-    
         protected override void Dispose(bool disposing)
         {
             if (disposing && this.components != null)
@@ -1413,12 +1411,6 @@ namespace _1W485
                 }
                 else
                 {
-                    // index persists between ticks and grows by one per device visited, so it is
-                    // brought back to 0 here once it reaches the device count.
-                    if (index >= DeviceCollection.devicelist.Count)//重置为0
-                    {
-                        index = 0;
-                    }
                     if (DeviceCollection.devicelist.Count == 0)//主机为空
                     {
                         timerAlarmEmail.Enabled = false;
@@ -1555,7 +1547,6 @@ namespace _1W485
                         // Only devices that have at least one offending probe get an entry, so an
                         // empty dicts means nothing is sent on this tick.
                         if(probelist.Count>0) dicts.Add(device.Address, probelist);
-                       index++;
 
                     }
                     // SendbaojinMail reads the shared dicts field rather than taking a parameter,
