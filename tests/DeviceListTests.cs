@@ -1,5 +1,8 @@
+using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using _1W485;
@@ -124,6 +127,31 @@ namespace RF4432.Tests
                 Assert.True(_1W485.ADL.DeviceADL.IsExist("06", main.spcom));
             }
             finally { Harness.Stop(main); }
+        }
+
+        [Fact]
+        public void AReplyThatComesInTwoPartsIsReadWhole()
+        {
+            Directory.SetCurrentDirectory(Harness.Link);
+            Process link = Process.Start("socat", "pty,raw,echo=0,link=COM8 pty,raw,echo=0,link=split-tty");
+            try
+            {
+                Harness.Until(() => File.Exists("COM8") && File.Exists("split-tty"));
+                using (SerialPort receiver = new SerialPort("split-tty", 38400))
+                using (SerialPort port = new SerialPort("COM8", 38400))
+                {
+                    receiver.Open();
+                    new Thread(() =>
+                    {
+                        while (receiver.BytesToRead == 0) Thread.Sleep(5);
+                        receiver.Write(new byte[] { 0x05 }, 0, 1);
+                        Thread.Sleep(250);
+                        receiver.Write(new byte[] { 0x04, 0x02, 0x05, 0x02, 0x00, 0x00 }, 0, 6);
+                    }).Start();
+                    Assert.True(_1W485.ADL.DeviceADL.IsExist("05", port));
+                }
+            }
+            finally { link.Kill(); }
         }
 
         [Fact]

@@ -236,8 +236,8 @@ namespace _1W485.ADL
         }
 
         /// <summary>
-        /// Polls for about 300 ms and returns whatever was read. Each read replaces outputCom, so
-        /// when a reply arrives in several chunks only the last chunk is kept. If nothing arrives,
+        /// Polls for about 300 ms and returns whatever was read. Each read is appended to
+        /// outputCom, so a reply that arrives in several chunks is kept whole. If nothing arrives,
         /// outputCom stays null, and callers treat null as "no device".
         /// </summary>
         private static void ReadData(ref byte[] outputCom, SerialPort spcom)
@@ -252,7 +252,7 @@ namespace _1W485.ADL
                 {
                     byte[] buf = new byte[BytesNumber];
                     spcom.Read(buf, 0, BytesNumber);
-                    outputCom = buf;
+                    outputCom = outputCom == null ? buf : outputCom.Concat(buf).ToArray();
                 }
 
                 //等待接受数据过程超过接受超时时间则跳出等待
@@ -621,7 +621,7 @@ namespace _1W485.ADL
             if (temp != null)
             {
                 bool bfFlag = false;
-                for (int i = 0; i < temp.Length; i++)
+                for (int i = 0; i < temp.Length && i < dabao.Length; i++)
                 {
                     if (temp[i] == dabao[i])
                     {
@@ -630,6 +630,7 @@ namespace _1W485.ADL
                     else
                     {
                         bfFlag = false;
+                        break;
                     }
                 }
 
@@ -637,6 +638,8 @@ namespace _1W485.ADL
                 {
 
                     byte[] ads = WriteComData(spcom, initCommand);
+                    if (ads == null)
+                        return;
                     int ShuJu = 3;
                     for (int i = 0; i < 4; i++)
                     {
@@ -800,7 +803,7 @@ namespace _1W485.ADL
                 if (probe.Probetype == "DS18b20")
                 {
                     GetTem(device.Address, probe, spcom, out message);
-                    if (msg.Contains("端口设置错误或该设备不存在!") || msg.Contains("Port is set incorrectly, or the device does not exist!"))
+                    if (message.Contains("端口设置错误或该设备不存在!") || msg.Contains("Port is set incorrectly, or the device does not exist!"))
                     {
                         continue;
                     }
@@ -809,9 +812,9 @@ namespace _1W485.ADL
                 if (probe.Probetype == "DS2450")
                 {
 
-                    GetDSV(device.Address, probe, spcom, out msg);
+                    GetDSV(device.Address, probe, spcom, out message);
 
-                    if (msg.Contains("端口设置错误或该设备不存在!") || msg.Contains("Port is set incorrectly, or the device does not exist!"))
+                    if (message.Contains("端口设置错误或该设备不存在!") || msg.Contains("Port is set incorrectly, or the device does not exist!"))
                     {
                         continue;
                     }
@@ -871,7 +874,7 @@ namespace _1W485.ADL
              };//读取点名命令
             string[] conmmand3 = new string[]
             {
-                device.Address,
+                StrHex,
                 "10",
                 "00",
                 "00",
@@ -1877,7 +1880,7 @@ namespace _1W485.ADL
                 bool bfFlag = true;
                 for (int i = 0; i < dabao.Length - 2; i++)
                 {
-                    if (temp[i] != dabao[n])
+                    if (i >= temp.Length || temp[i] != dabao[n])
                     {
                         bfFlag = false;
                     }
@@ -2045,7 +2048,7 @@ namespace _1W485.ADL
 
             // The rebuilt frame's CRC is compared with a fixed pair. The voltages are cleared when
             // the check fails.
-            if (CRC[0] != 0x5b && CRC[1] != 0x02)
+            if (CRC[0] != 0x5b || CRC[1] != 0x02)
             {
                 probe.AVoltage = null;
                 probe.BVoltage = null;
@@ -2062,6 +2065,7 @@ namespace _1W485.ADL
                         msg = address + "-" + probe.ProbeName + "DS2450出错了";
                     else
                         msg = address + "-" + probe.ProbeName + "DS2450 error";
+                    return;
                 }
 
                 if (result != null)
@@ -2263,8 +2267,7 @@ namespace _1W485.ADL
         #region 校准设备方法
         /// <summary>
         /// Writes the new address to register 0x20. A 5-byte exception reply counts as failure and
-        /// any other reply as success. On success Device.Address is set to the new address in its
-        /// hex text form.
+        /// any other reply as success. On success Device.Address is set to the new address.
         /// </summary>
         public static bool UpdateAddress(Device device, string newaddress, SerialPort spcom)
         {
@@ -2298,7 +2301,7 @@ namespace _1W485.ADL
             }
             else
             {
-                device.Address = StrHex1;
+                device.Address = newaddress;
                 result = true;
                 return result;
             }
@@ -2644,7 +2647,7 @@ namespace _1W485.ADL
                     // Calibration.
                     if (Convert.ToInt32(ss[2]) == 0x02)
                     {
-                        probe.Tem = (Convert.ToInt32(ss[4]) * 256 + Convert.ToInt32(ss[3])) * 0.0625 + probe.Calibration;
+                        probe.Tem = (short)(Convert.ToInt32(ss[4]) * 256 + Convert.ToInt32(ss[3])) * 0.0625 + probe.Calibration;
                     }
                 }
             }

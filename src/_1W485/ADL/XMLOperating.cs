@@ -164,8 +164,7 @@ namespace _1W485.ADL
 			XmlElement newnElem=null;
 			XmlElement root=xmlDoc.DocumentElement;
 			XmlNodeList nodeAddress=xmlDoc.GetElementsByTagName("address");
-			// No try block here: a malformed node or a null probe throws to the caller instead of
-			// returning false.
+			// No try block here: a malformed node throws to the caller instead of returning false.
 			foreach (Device item in DeviceCollection.devicelist)				{
                 XmlNode xndeal = null;
                 foreach (XmlNode xn in nodeAddress)
@@ -177,9 +176,9 @@ namespace _1W485.ADL
 				}
 				if (xndeal != null)				{
 					foreach (Probe probel in item.Probelist)					{
-						// Unlike the other loops, a null probe is not skipped here and throws.
+						// A null probe is skipped, as in the other loops.
 						Probe probe = probel;
-if(probe.Probetype == "DS18b20" || probe.Probetype == "FM75")						
+if(probe != null && (probe.Probetype == "DS18b20" || probe.Probetype == "FM75"))						
 						  {               
 							bool flag = false;
 							foreach (XmlNode xps in xndeal.ChildNodes)							{							
