@@ -117,7 +117,8 @@ namespace RF4432.Tests
                 Harness.AddDevice(main, "05");
                 Harness.AddDevice(main, "06");
                 ChangeAddress(main, "06", "5");
-                Assert.Contains("05设备已存在!", Harness.Messages);
+                ChangeAddress(main, "06", "005");
+                Assert.Equal(2, Harness.Messages.Count(m => m == "05设备已存在!"));
                 UpdateDevice up = new UpdateDevice { MdiParent = main, mianForm = main };
                 up.Show();
                 Harness.Field<TextBox>(up, "textBox1").Text = "300";

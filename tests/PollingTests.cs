@@ -52,8 +52,14 @@ namespace RF4432.Tests
             {
                 Harness.AddDevice(main, "05");
                 Device device = DeviceCollection.devicelist.Single();
-                ((RadioButton)Find(Forms.shilist["05"], "gbcls/plinfo/gbrelay/On")).PerformClick();
-                Assert.Contains("设置成功!", Harness.Messages);
+                RadioButton on = (RadioButton)Find(Forms.shilist["05"], "gbcls/plinfo/gbrelay/On");
+                main.spcom.Close();
+                main.spcom.PortName = "COM9";
+                on.PerformClick();
+                main.spcom.PortName = "COM1";
+                on.PerformClick();
+                Assert.Equal(new[] { "设置失败!", "设置成功!" }, Harness.Messages.Where(m => m.StartsWith("设置")));
+                Assert.False(main.TimerReadData.Enabled);
                 DeviceADL.ReadRealy(main.spcom, device);
                 Assert.True(device.Relay);
                 ((RadioButton)Find(Forms.shilist["05"], "gbcls/plinfo/gbrelay/Off")).PerformClick();

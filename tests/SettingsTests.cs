@@ -197,6 +197,13 @@ namespace RF4432.Tests
                         : (endstr == "0" || endstr == "2" ? 1 : -1) * digits.Value / System.Math.Pow(10, count);
                     Assert.Equal(value, decoded);
                 }
+            Settings.Default.Units = false;
+            using (Device_Setting ds = new Device_Setting())
+            {
+                Harness.Field<TextBox>(ds, "txttemp").Text = "32.45";
+                Assert.Equal(252, ds.GetFMxiaozhunvalue());
+            }
+            Settings.Default.Units = true;
         }
 
         [Fact]

@@ -69,9 +69,12 @@ namespace _1W485
                             MessageBox.Show("系统错误!");
                         else
                             MessageBox.Show("System error!");
-                        ret = false;
+                        return false;
                     }
 
+                    if (Forms.currtlist.ContainsKey(address)) Forms.currtlist[address].Dispose();
+                    if (Forms.loglist.ContainsKey(address)) Forms.loglist[address].Dispose();
+                    if (Forms.shilist.ContainsKey(address)) Forms.shilist[address].Dispose();
                     Forms.currtlist.Remove(address);//delete curve form
                     Forms.loglist.Remove(address);//delete log form
                     Forms.shilist.Remove(address);//delete real time form
@@ -526,10 +529,11 @@ namespace _1W485
             name = n1.Name;
             if (n1.Checked)
             {
+                bool polling = mianForm.TimerReadData.Enabled;
                 mianForm.TimerReadData.Enabled = false;
                 // Polling is stopped before the relay command so that the read thread does not use
-                // the serial port at the same time. The timer is turned back on whether the set
-                // succeeded or not.
+                // the serial port at the same time. The timer gets back its earlier state whether
+                // the set succeeded or not.
                 if (mianForm.threadReadData != null)
                     mianForm.threadReadData.Abort();
                 if (DeviceADL.SetDeviceRelay(mianForm.spcom, dev, ok))
@@ -547,6 +551,8 @@ namespace _1W485
                 else
                 {
                     n1.Checked = false;
+                    // A failed set may be tried again with the same button.
+                    name = "";
                     if (Properties.Settings.Default.Language)
                     {
                         MessageBox.Show("Failure set!");
@@ -556,7 +562,7 @@ namespace _1W485
                         MessageBox.Show("设置失败!");
                     }
                 }
-                mianForm.TimerReadData.Enabled = true;
+                mianForm.TimerReadData.Enabled = polling;
             }
         }
 
@@ -934,9 +940,9 @@ namespace _1W485
                     {
                         // The old forms are disposed before their keys are removed, so no hidden
                         // instance is left behind.
-                        Forms.currtlist[comboBox2.Text].Dispose();
-                        Forms.loglist[comboBox2.Text].Dispose();
-                        Forms.shilist[comboBox2.Text].Dispose();
+                        if (Forms.currtlist.ContainsKey(comboBox2.Text)) Forms.currtlist[comboBox2.Text].Dispose();
+                        if (Forms.loglist.ContainsKey(comboBox2.Text)) Forms.loglist[comboBox2.Text].Dispose();
+                        if (Forms.shilist.ContainsKey(comboBox2.Text)) Forms.shilist[comboBox2.Text].Dispose();
 
                         Forms.currtlist.Remove(comboBox2.Text);//delete curve form
                         Forms.loglist.Remove(comboBox2.Text);//delete log form
@@ -1063,9 +1069,9 @@ namespace _1W485
 
                     try
                     {
-                        Forms.currtlist[comboBox2.Text].Dispose();
-                        Forms.loglist[comboBox2.Text].Dispose();
-                        Forms.shilist[comboBox2.Text].Dispose();
+                        if (Forms.currtlist.ContainsKey(comboBox2.Text)) Forms.currtlist[comboBox2.Text].Dispose();
+                        if (Forms.loglist.ContainsKey(comboBox2.Text)) Forms.loglist[comboBox2.Text].Dispose();
+                        if (Forms.shilist.ContainsKey(comboBox2.Text)) Forms.shilist[comboBox2.Text].Dispose();
 
                         Forms.currtlist.Remove(comboBox2.Text);//Remove the curve of forms
                         Forms.loglist.Remove(comboBox2.Text);//delete the log Form

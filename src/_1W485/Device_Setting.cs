@@ -23,7 +23,7 @@ namespace _1W485
         /// <summary>
         /// Digits only. An empty string also matches, so callers handle "" separately.
         /// </summary>
-        private string pattern = @"^[0-9]*$";
+        private string pattern = @"^[0-9]{0,9}$";
         public bool btnstarte = false;
         public bool btnstope = false;
         public bool isstart = false;
@@ -286,8 +286,8 @@ namespace _1W485
         private void txtabots_TextChanged(object sender, EventArgs e)
         {
             TextBox t = (TextBox)sender;
-            // Digits only, so "-3" or "1.5" never reach Convert.ToInt32. A very long digit string
-            // still passes the pattern.
+            // At most nine digits only, so "-3", "1.5" or a number too long for an int never reach
+            // Convert.ToInt32.
             Match result = Regex.Match(t.Text, this.pattern);
             if (result.Success)
             {
@@ -472,11 +472,12 @@ namespace _1W485
         public int GetFMxiaozhunvalue()
         {
             int chuan = 0;
-            // Fahrenheit input is converted first. Example: 41F gives (41 - 32) / 1.8 = 5.
+            // Fahrenheit input is converted first, to the hundredths that the code can carry.
+            // Example: 41F gives (41 - 32) / 1.8 = 5.
             double temp = Convert.ToDouble(this.txttemp.Text);
             if (!_RF4432.Properties.Settings.Default.Units)
             {
-                temp = (temp - 32) / 1.8;
+                temp = Math.Round((temp - 32) / 1.8, 2);
             }
             int pp = 0;
             string a = Math.Abs(temp).ToString();

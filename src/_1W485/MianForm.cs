@@ -930,8 +930,8 @@ namespace _1W485
                 Device device = DeviceCollection.devicelist[deviceindex];
                 if (device.IsDormancy)
                 {
-                    // Dormant devices return before the finally block is entered, so deviceindex
-                    // does not advance and the same dormant device is checked on the next tick.
+                    // A dormant device is skipped; the next tick polls the next device.
+                    deviceindex++;
                     return;
                 }
                 object[] o = new object[] { device.Address };

@@ -25,7 +25,7 @@ namespace _1W485
         /// Allows digits only, and also the empty string, so clearing the box passes the check and
         /// disables the button.
         /// </summary>
-        private string pattern = @"^[0-9]*$";
+        private string pattern = @"^[0-9]{0,9}$";
         /// <summary>
         /// Last accepted address text (1 to 255), or null; used to undo any edit that breaks the
         /// rules.
@@ -293,8 +293,9 @@ namespace _1W485
             string address = comboBox1.Text;
             //旧地址
             Device oldDevice = DeviceCollection.GetDeviceByAddress(address);
-            // Addresses below 10 get a leading zero, e.g. "7" becomes "07", so the duplicate check
-            // and every rename use the padded form.
+            // Extra leading zeros are dropped and addresses below 10 get one, e.g. "7" and "007"
+            // become "07", so the duplicate check and every rename use the padded form.
+            newaddress = Convert.ToInt32(newaddress).ToString();
             if (Convert.ToInt32(newaddress) < 10)
             {
                 newaddress = "0" + newaddress;
