@@ -28,6 +28,9 @@ namespace RF4432.Tests
             MianForm main = Harness.Start();
             try
             {
+                Harness.AddDevice(main, "05");
+                Harness.Poll(main);
+                AxTeeChart.AxTChart chart = (AxTeeChart.AxTChart)Forms.currtlist["05"].Controls.Find("Curve", false)[0];
                 Setting set = OpenSetting(main);
                 Harness.Field<RadioButton>(set, "rbUnits1").Checked = true;
                 Harness.Field<NumericUpDown>(set, "numericUpDown1").Value = 3;
@@ -38,6 +41,7 @@ namespace RF4432.Tests
                 Save(set);
                 Assert.Contains("保存成功!", Harness.Messages);
                 Assert.False(Settings.Default.Units);
+                Assert.Empty(chart.Series(0).Points);
                 Assert.Equal(new[] { 3, 5, 6, 7 }, new[] { Settings.Default.TimeLag, Settings.Default.MaxLogNum, Settings.Default.MaxCurveNum, Settings.Default.MaxFileNum });
                 Assert.True(Settings.Default.WriteDataText);
                 Assert.Equal(3000, main.TimerReadData.Interval);
@@ -69,6 +73,7 @@ namespace RF4432.Tests
         {
             MianForm first = Harness.Start();
             Harness.AddDevice(first, "05");
+            Harness.AddDevice(first, "06");
             Settings.Default.ComName = "COM1";
             Setting set = OpenSetting(first);
             Harness.Field<CheckBox>(set, "chbisall").Checked = true;
@@ -82,13 +87,21 @@ namespace RF4432.Tests
             Harness.Field<TextBox>(set, "txtprobebao").Text = "30.5";
             Harness.Field<TextBox>(set, "txtprobechi").Text = "10";
             Harness.Field<Button>(set, "button2").PerformClick();
-            Assert.Contains("设置成功！", Harness.Messages);
+            Harness.Field<TextBox>(set, "txtprobebao").Text = "abc";
+            Harness.Field<Button>(set, "button2").PerformClick();
+            Harness.Field<TextBox>(set, "txtprobebao").Text = "30.5";
+            Harness.Field<TextBox>(set, "txtprobechi").Text = "abc";
+            Harness.Field<Button>(set, "button2").PerformClick();
+            Harness.Field<ComboBox>(set, "cboaddress").SelectedItem = "06";
+            Harness.Field<TextBox>(set, "txtprobechi").Text = "1";
+            Harness.Field<Button>(set, "button2").PerformClick();
+            Assert.Single(Harness.Messages, "设置成功！");
             Assert.Contains("AlarmTemp=\"30.5\" SluggishTemp=\"10\"", File.ReadAllText(Path.Combine(Harness.DataDir, "Address.xml")));
             Harness.Stop(first);
             MianForm main = Harness.Start(clean: false);
             try
             {
-                Probe b0 = DeviceCollection.devicelist.Single().Probelist.First(p => p.ProbeName == "B0");
+                Probe b0 = DeviceCollection.GetDeviceByAddress("05").Probelist.First(p => p.ProbeName == "B0");
                 Assert.Equal(30.5, b0.AlarmTemp);
                 Assert.Equal(10, b0.SluggishTemp);
                 Assert.True(Settings.Default.IsAlerting && Settings.Default.IsAllAlerting);
@@ -233,8 +246,10 @@ namespace RF4432.Tests
             {
                 Setting set = OpenSetting(main);
                 Harness.Field<TextBox>(set, "txtbaojin").Text = "100";
+                Harness.Field<TextBox>(set, "txtchizhi").Text = "abc";
                 Harness.Field<RadioButton>(set, "rbUnits1").Checked = true;
                 Assert.Equal("212", Harness.Field<TextBox>(set, "txtbaojin").Text);
+                Assert.Equal("abc", Harness.Field<TextBox>(set, "txtchizhi").Text);
                 Assert.Equal("F", Harness.Field<Label>(set, "lblunit1").Text);
                 Harness.Field<RadioButton>(set, "rbUnits2").Checked = true;
                 Assert.Equal("100", Harness.Field<TextBox>(set, "txtbaojin").Text);

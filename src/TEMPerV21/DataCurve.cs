@@ -15,10 +15,12 @@ namespace TEMPerV21 {
         }
 
         /// <summary>
-        /// Cancelling the close and hiding instead keeps this instance and its chart undisposed, so
-        /// callers can show the same window again.
+        /// Cancelling a user's close and hiding instead keeps this instance and its chart
+        /// undisposed, so callers can show the same window again. An exit or shutdown closes it.
         /// </summary>
         private void DataCurve_FormClosing(object sender, FormClosingEventArgs e) {
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             this.Hide();
             e.Cancel = true;
         }

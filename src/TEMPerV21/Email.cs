@@ -202,40 +202,46 @@ namespace TEMPerV21
         public void SendMail()
         {
             MailMessage mail = new MailMessage();//创建类
-            string servreceiveErmail = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();
-            string password = tbx_sendEMailPassword.Text.Trim();//发送方邮件地址的授权密码
-            string receviceEmail = tbx_receviceEmailName.Text.Trim();//接收方的电子邮箱
-            string receviceEmail2 = tbx_receviceEmailName2.Text.Trim();//接收方的电子邮箱
-            mail.From = new MailAddress(servreceiveErmail);
-            if (receviceEmail != "" && receviceEmail2 != "")
+            string servreceiveErmail = "", password = "", host = "";
+            // This runs on the byemail thread, so the boxes are read on the UI thread.
+            this.Invoke((MethodInvoker)delegate
             {
-                 string arr = receviceEmail + "," + receviceEmail2;
-                mail.To.Add(arr);
-            }//目标邮件地址可以逗号隔开发送给多于一位
-            else if (receviceEmail != "")
-            {
-                mail.To.Add(receviceEmail);
-            }
-            else if (receviceEmail2 != "")
-            {
-                mail.To.Add(receviceEmail2);
-            }
-            string sendNameHead = "1W340: " + tBx_sendName.Text;//邮件头
-            mail.Subject = sendNameHead;//主题名称
+                servreceiveErmail = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();
+                password = tbx_sendEMailPassword.Text.Trim();//发送方邮件地址的授权密码
+                string receviceEmail = tbx_receviceEmailName.Text.Trim();//接收方的电子邮箱
+                string receviceEmail2 = tbx_receviceEmailName2.Text.Trim();//接收方的电子邮箱
+                mail.From = new MailAddress(servreceiveErmail);
+                if (receviceEmail != "" && receviceEmail2 != "")
+                {
+                     string arr = receviceEmail + "," + receviceEmail2;
+                    mail.To.Add(arr);
+                }//目标邮件地址可以逗号隔开发送给多于一位
+                else if (receviceEmail != "")
+                {
+                    mail.To.Add(receviceEmail);
+                }
+                else if (receviceEmail2 != "")
+                {
+                    mail.To.Add(receviceEmail2);
+                }
+                string sendNameHead = "1W340: " + tBx_sendName.Text;//邮件头
+                mail.Subject = sendNameHead;//主题名称
 
-            if (tbx_say.Text != "")
-            {
-                // This inserts ":\n" between the user text and the readings. SendbaojinMail does
-                // not insert it.
-                mail.Body = tbx_say.Text + ":\n" + sendMessageToEmail();
-            }
-            else
-            {
-                mail.Body = sendMessageToEmail();
-            }
-            
+                if (tbx_say.Text != "")
+                {
+                    // This inserts ":\n" between the user text and the readings. SendbaojinMail does
+                    // not insert it.
+                    mail.Body = tbx_say.Text + ":\n" + sendMessageToEmail();
+                }
+                else
+                {
+                    mail.Body = sendMessageToEmail();
+                }
+                host = textBox4.Text.Trim();
+            });
+
             SmtpClient client = new SmtpClient();//创建SMTP类
-            client.Host = textBox4.Text.Trim();//发送服务器
+            client.Host = host;//发送服务器
             client.UseDefaultCredentials = true;
             if (client.Host == "smtp.gmail.com")
             {
@@ -250,8 +256,8 @@ namespace TEMPerV21
             {
                 client.Credentials = new System.Net.NetworkCredential(servreceiveErmail, password);
                 // The same rules as in SendbaojinMail apply. It runs on the byemail thread, so it
-                // must not touch controls except through Invoke.
-                client.SendAsync(mail, null);
+                // must not touch controls except through Invoke, and it waits for the send.
+                client.Send(mail);
                 ii++;//发送成功
             }
             catch (SmtpException)
@@ -267,6 +273,8 @@ namespace TEMPerV21
                 changeUIValue d = new changeUIValue(changeText);
                 // 通过窗体的Invoke(代理名，参数)来调用代理。 
                 this.Invoke(d, new object[] { lb_allmail, ii, jj });
+                mail.Dispose();
+                client.Dispose();
             }
         }
         /// <summary>

@@ -541,31 +541,37 @@ namespace _1W485
         public void SendbaojinMail()
         {
             MailMessage mailMessage = new MailMessage();
-            string from = tbx_sendEMailName.Text.Trim() + "@" + this.textBox5.Text.Trim();
-            string password = tbx_sendEMailPassword.Text.Trim();
-            string to = tbx_receviceEmailName.Text.Trim();
-            string to2 = tbx_receviceEmailName2.Text.Trim();          
-            mailMessage.From = new MailAddress(from);
-            // MailAddressCollection.Add accepts a comma-separated list, so both recipients go into
-            // one Add call. checkemail guarantees at least one recipient is filled in.
-            if (to != "" && to2 != "")//如果两个邮箱填了
+            string from = "", password = "", host = "";
+            // This runs on a worker thread, so the boxes are read on the UI thread.
+            this.Invoke((MethodInvoker)delegate
             {
-                string str = to + "," + to2;
-                mailMessage.To.Add(str);//以,间隔拼接邮箱
-            }
-            else if (to != "")//一个
-            {
-                mailMessage.To.Add(to);
-            }
-            else if (to2 != "")
-            {
-                mailMessage.To.Add(to2);
-            }
-            string subject = "RF4432: " + tBx_sendName.Text;
-            mailMessage.Subject = subject;
-            mailMessage.Body = GetAltermMsg(dicts);
+                from = tbx_sendEMailName.Text.Trim() + "@" + this.textBox5.Text.Trim();
+                password = tbx_sendEMailPassword.Text.Trim();
+                string to = tbx_receviceEmailName.Text.Trim();
+                string to2 = tbx_receviceEmailName2.Text.Trim();          
+                mailMessage.From = new MailAddress(from);
+                // MailAddressCollection.Add accepts a comma-separated list, so both recipients go into
+                // one Add call. checkemail guarantees at least one recipient is filled in.
+                if (to != "" && to2 != "")//如果两个邮箱填了
+                {
+                    string str = to + "," + to2;
+                    mailMessage.To.Add(str);//以,间隔拼接邮箱
+                }
+                else if (to != "")//一个
+                {
+                    mailMessage.To.Add(to);
+                }
+                else if (to2 != "")
+                {
+                    mailMessage.To.Add(to2);
+                }
+                string subject = "RF4432: " + tBx_sendName.Text;
+                mailMessage.Subject = subject;
+                mailMessage.Body = GetAltermMsg(dicts);
+                host = textBox4.Text.Trim();
+            });
             SmtpClient smtpClient = new SmtpClient();
-            smtpClient.Host = textBox4.Text.Trim();
+            smtpClient.Host = host;
             // Gmail gets port 587 with SSL. Every other host except the fourth preset host keeps
             // the default port with SSL on; that preset host is contacted without SSL.
             if (smtpClient.Host == "smtp.gmail.com")
@@ -610,11 +616,13 @@ namespace _1W485
                 // Timers are restarted even after a failure, so alarm mail keeps retrying on its
                 // interval until the mode is turned off.
                 this.Invoke(st, new object[] { this.timerAlarmEmail, 1 });//重新启动
+                mailMessage.Dispose();
+                smtpClient.Dispose();
             }
         }
         /// <summary>
         /// This overload takes the body as an argument and sends asynchronously. It does not touch
-        /// the success or failure counters, and it does not restart timer_1s after stopping it.
+        /// the success or failure counters.
         /// </summary>
         public void SendbaojinMail(string msgtext)
         {
@@ -651,6 +659,7 @@ namespace _1W485
             {
                 smtpClient.EnableSsl = true;
             }
+            bool countdown = this.timer_1s.Enabled;
             try
             {
                 smtpClient.Credentials = new NetworkCredential(from, password);
@@ -665,6 +674,7 @@ namespace _1W485
             catch (Exception ex)
             {
             }
+            this.timer_1s.Enabled = countdown;
         }
 
         //取警报内容
@@ -737,38 +747,44 @@ namespace _1W485
         public void SendMail()
         {
             MailMessage mailMessage = new MailMessage();
-            string from = tbx_sendEMailName.Text.Trim() + "@" + this.textBox5.Text.Trim();
-            string password = tbx_sendEMailPassword.Text.Trim();
-            string to =tbx_receviceEmailName.Text.Trim();
-            string to2 = tbx_receviceEmailName2.Text.Trim();
-            mailMessage.From = new MailAddress(from);
-            if (to != "" && to2 != "")
+            string from = "", password = "", host = "";
+            // This runs on a worker thread, so the boxes are read on the UI thread.
+            this.Invoke((MethodInvoker)delegate
             {
-                string str = to + "," + to2;
-                mailMessage.To.Add(str);             
-            }
-            else if (to != "")
-            {
-                mailMessage.To.Add(to);
-            }
-            else if (to2 != "")
-            {
-                mailMessage.To.Add(to2);             
-            }
-            string subject = "RF4432: " + tBx_sendName.Text;
-            mailMessage.Subject = subject;
-            if (tbx_say.Text != "")
-            {
-                // A non-empty note from tbx_say is put before the readings, followed by a colon
-                // and a newline.
-                mailMessage.Body = tbx_say.Text + ":\n" + sendMessageToEmail();
-            }
-            else
-            {
-                mailMessage.Body = sendMessageToEmail();//获取所有主机内容
-            }
+                from = tbx_sendEMailName.Text.Trim() + "@" + this.textBox5.Text.Trim();
+                password = tbx_sendEMailPassword.Text.Trim();
+                string to =tbx_receviceEmailName.Text.Trim();
+                string to2 = tbx_receviceEmailName2.Text.Trim();
+                mailMessage.From = new MailAddress(from);
+                if (to != "" && to2 != "")
+                {
+                    string str = to + "," + to2;
+                    mailMessage.To.Add(str);             
+                }
+                else if (to != "")
+                {
+                    mailMessage.To.Add(to);
+                }
+                else if (to2 != "")
+                {
+                    mailMessage.To.Add(to2);             
+                }
+                string subject = "RF4432: " + tBx_sendName.Text;
+                mailMessage.Subject = subject;
+                if (tbx_say.Text != "")
+                {
+                    // A non-empty note from tbx_say is put before the readings, followed by a colon
+                    // and a newline.
+                    mailMessage.Body = tbx_say.Text + ":\n" + sendMessageToEmail();
+                }
+                else
+                {
+                    mailMessage.Body = sendMessageToEmail();//获取所有主机内容
+                }
+                host = textBox4.Text.Trim();
+            });
             SmtpClient smtpClient = new SmtpClient();
-            smtpClient.Host = textBox4.Text.Trim();
+            smtpClient.Host = host;
             if (smtpClient.Host == "smtp.gmail.com")
             {
                 smtpClient.Port = 587;
@@ -804,6 +820,8 @@ namespace _1W485
                 this.Invoke(ctext, new object[] { lb_allmail, ii, jj });//领域UI显示发送成功数
                 Stop st = new Stop(StopTimer);
                 this.Invoke(st, new object[] { this.timer1by1Email, 1 });//重新启动计数器timer1by1Email,单独起一个timer
+                mailMessage.Dispose();
+                smtpClient.Dispose();
             }
         }
 

@@ -19,6 +19,9 @@ namespace _1W485
         public bool btnstope = false;
         public bool isrun = false;
         public bool isbtn = false;
+        // The unit in force when this form was loaded or last saved; the unit buttons store
+        // theirs at once.
+        bool units = true;
         public static bool SetSave=true;
         private RadioButton rbLanguage1;
         private RadioButton rbLanguage2;
@@ -244,11 +247,11 @@ namespace _1W485
             Settings.Default.IsCurveClear = chbcurveclear.Checked;
             Settings.Default.IsLogClear = chblogclear.Checked;
             // rbUnits1 is Fahrenheit (Units false) and rbUnits2 is Celsius (Units true). Curves
-            // are rebuilt only if the stored unit differs from the checked one and chart forms are
-            // open.
+            // are rebuilt only if the unit of the last load or save differs from the checked one
+            // and chart forms are open.
             if (rbUnits1.Checked)
             {
-                if (Settings.Default.Units)
+                if (units)
                 {
                     if (_1W485.Models.Forms.currtlist.Count != 0)
                     {
@@ -259,7 +262,7 @@ namespace _1W485
             }
             else
             {
-                if (!Settings.Default.Units)
+                if (!units)
                 {
                     if (_1W485.Models.Forms.currtlist.Count != 0)
                     {
@@ -268,6 +271,7 @@ namespace _1W485
                 }
                 Settings.Default.Units = true;
             }
+            units = Settings.Default.Units;
 
             if (cbxDataWireText.Checked)
             {
@@ -399,6 +403,7 @@ namespace _1W485
                 isbtn = true;
             }
             SetSave = false;
+            units = Settings.Default.Units;
             // Manual start position is needed for Location to take effect; the form opens at
             // 10,10.
             this.StartPosition = FormStartPosition.Manual;
@@ -684,6 +689,7 @@ namespace _1W485
                 // The device is kept for later probe lookups by name.
                 device = _1W485.Models.DeviceCollection.GetDeviceByAddress(cboaddress.Text);
                 BindProbes(device);
+                prboe = null;
             }
         }
         /// <summary>
@@ -764,11 +770,16 @@ namespace _1W485
                     }
                    catch (Exception ex)
                    {
+                       txtprobebao.Focus();
+                       txtprobebao.SelectAll();
+                       return;
                     }
                 }
 
                 if (txtprobechi.Text != "")
                 {
+                    if (!checkvalue(txtprobechi))
+                        return;
                     chi = Convert.ToDouble(txtprobechi.Text);
                 }
                 if (Settings.Default.Units == false)
@@ -851,25 +862,25 @@ namespace _1W485
                if (Settings.Default.Units == true)
                {
                    double temp;
-                   if (txtbaojin.Text != "")
+                   if (double.TryParse(txtbaojin.Text, out temp))
                    {
                        temp = Convert.ToDouble(txtbaojin.Text);
                        temp = temp * 1.8 + 32;
                        txtbaojin.Text = temp.ToString();
                    }
-                   if (txtchizhi.Text != "")
+                   if (double.TryParse(txtchizhi.Text, out temp))
                    {
                        temp = Convert.ToDouble(txtchizhi.Text);
                        temp = temp * 1.8 + 32;
                        txtchizhi.Text = temp.ToString();
                    }
-                   if (txtprobebao.Text != "")
+                   if (double.TryParse(txtprobebao.Text, out temp))
                    {
                        temp = Convert.ToDouble(txtprobebao.Text);
                        temp = temp * 1.8 + 32;
                        txtprobebao.Text = temp.ToString();
                    }
-                   if (txtprobechi.Text != "")
+                   if (double.TryParse(txtprobechi.Text, out temp))
                    {
                        temp = Convert.ToDouble(txtprobechi.Text);
                        temp = temp * 1.8 + 32;
@@ -896,25 +907,25 @@ namespace _1W485
                 if (Settings.Default.Units == false)
                 {
                     double temp;
-                    if (txtbaojin.Text != "")
+                    if (double.TryParse(txtbaojin.Text, out temp))
                     {
                         temp = Convert.ToDouble(txtbaojin.Text);
                         temp = (temp - 32) / 1.8;
                         txtbaojin.Text = temp.ToString();
                     }
-                    if (txtchizhi.Text != "")
+                    if (double.TryParse(txtchizhi.Text, out temp))
                     {
                         temp = Convert.ToDouble(txtchizhi.Text);
                         temp = (temp - 32) / 1.8;
                         txtchizhi.Text = temp.ToString();
                     }
-                    if (txtprobebao.Text != "")
+                    if (double.TryParse(txtprobebao.Text, out temp))
                     {
                         temp = Convert.ToDouble(txtprobebao.Text);
                         temp = (temp - 32) / 1.8;
                         txtprobebao.Text = temp.ToString();
                     }
-                    if (txtprobechi.Text != "")
+                    if (double.TryParse(txtprobechi.Text, out temp))
                     {
                         temp = Convert.ToDouble(txtprobechi.Text);
                         temp = (temp - 32) / 1.8;
