@@ -42,6 +42,7 @@ namespace RF4432.Tests
                 Assert.Contains("保存成功!", Harness.Messages);
                 Assert.False(Settings.Default.Units);
                 Assert.Empty(chart.Series(0).Points);
+                Assert.Equal(new[] { "F0", "F2", "B0", "B1" }, Enumerable.Range(0, chart.SeriesCount).Select(chart.SeriesTitleLegend));
                 Assert.Equal(new[] { 3, 5, 6, 7 }, new[] { Settings.Default.TimeLag, Settings.Default.MaxLogNum, Settings.Default.MaxCurveNum, Settings.Default.MaxFileNum });
                 Assert.True(Settings.Default.WriteDataText);
                 Assert.Equal(3000, main.TimerReadData.Interval);

@@ -107,8 +107,8 @@ namespace _1W485
        public void celartcurt()
        {
            // Each open chart form is matched to its device by form.Name == device.Address. The
-           // chart is emptied and one line series is re-added per DS18b20 probe, titled with the
-           // probe name, so readings in the old unit are not mixed with new ones.
+           // chart is emptied and one line series is re-added per DS18b20 or FM75 probe, titled
+           // with the probe name, so readings in the old unit are not mixed with new ones.
            foreach (Form form in _1W485.Models.Forms.currtlist.Values)
            {
                // Find(...)[0] needs a direct child named "Curve"; an empty result throws
@@ -123,7 +123,7 @@ namespace _1W485
                        bool isback = false;
                        for (int i = 0; i < device.Probelist.Count; i++)
                        {
-                           if (device.Probelist[i].Probetype == "DS18b20")
+                           if (device.Probelist[i].Probetype == "DS18b20" || device.Probelist[i].Probetype == "FM75")
                            {
                                isback = true;
                                // AddSeries returns the index of the new series.
@@ -132,8 +132,8 @@ namespace _1W485
                            }
                        }
 
-                       // A device with no DS18b20 probe keeps an empty chart, and its header and
-                       // legend settings stay untouched.
+                       // A device with no DS18b20 or FM75 probe keeps an empty chart, and its header
+                       // and legend settings stay untouched.
                        if (isback == false)
                            continue;
                        mychart.Header.Visible = false;
