@@ -764,16 +764,9 @@ namespace _1W485
                 // An empty box gives null, which clears that probe limit.
                 if (txtprobebao.Text != "")
                 {
-                    try
-                    {
-                       bao =Convert.ToDouble(txtprobebao.Text);
-                    }
-                   catch (Exception ex)
-                   {
-                       txtprobebao.Focus();
-                       txtprobebao.SelectAll();
-                       return;
-                    }
+                    if (!checkvalue(txtprobebao))
+                        return;
+                    bao = Convert.ToDouble(txtprobebao.Text);
                 }
 
                 if (txtprobechi.Text != "")
@@ -864,25 +857,21 @@ namespace _1W485
                    double temp;
                    if (double.TryParse(txtbaojin.Text, out temp))
                    {
-                       temp = Convert.ToDouble(txtbaojin.Text);
                        temp = temp * 1.8 + 32;
                        txtbaojin.Text = temp.ToString();
                    }
                    if (double.TryParse(txtchizhi.Text, out temp))
                    {
-                       temp = Convert.ToDouble(txtchizhi.Text);
                        temp = temp * 1.8 + 32;
                        txtchizhi.Text = temp.ToString();
                    }
                    if (double.TryParse(txtprobebao.Text, out temp))
                    {
-                       temp = Convert.ToDouble(txtprobebao.Text);
                        temp = temp * 1.8 + 32;
                        txtprobebao.Text = temp.ToString();
                    }
                    if (double.TryParse(txtprobechi.Text, out temp))
                    {
-                       temp = Convert.ToDouble(txtprobechi.Text);
                        temp = temp * 1.8 + 32;
                        txtprobechi.Text = temp.ToString();
                    }
@@ -909,25 +898,21 @@ namespace _1W485
                     double temp;
                     if (double.TryParse(txtbaojin.Text, out temp))
                     {
-                        temp = Convert.ToDouble(txtbaojin.Text);
                         temp = (temp - 32) / 1.8;
                         txtbaojin.Text = temp.ToString();
                     }
                     if (double.TryParse(txtchizhi.Text, out temp))
                     {
-                        temp = Convert.ToDouble(txtchizhi.Text);
                         temp = (temp - 32) / 1.8;
                         txtchizhi.Text = temp.ToString();
                     }
                     if (double.TryParse(txtprobebao.Text, out temp))
                     {
-                        temp = Convert.ToDouble(txtprobebao.Text);
                         temp = (temp - 32) / 1.8;
                         txtprobebao.Text = temp.ToString();
                     }
                     if (double.TryParse(txtprobechi.Text, out temp))
                     {
-                        temp = Convert.ToDouble(txtprobechi.Text);
                         temp = (temp - 32) / 1.8;
                         txtprobechi.Text = temp.ToString();
                     }
