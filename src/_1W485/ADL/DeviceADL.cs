@@ -803,7 +803,7 @@ namespace _1W485.ADL
                 if (probe.Probetype == "DS18b20")
                 {
                     GetTem(device.Address, probe, spcom, out message);
-                    if (message.Contains("端口设置错误或该设备不存在!") || msg.Contains("Port is set incorrectly, or the device does not exist!"))
+                    if (message.Contains("端口设置错误或该设备不存在!") || message.Contains("Port is set incorrectly, or the device does not exist!"))
                     {
                         continue;
                     }
@@ -814,7 +814,7 @@ namespace _1W485.ADL
 
                     GetDSV(device.Address, probe, spcom, out message);
 
-                    if (message.Contains("端口设置错误或该设备不存在!") || msg.Contains("Port is set incorrectly, or the device does not exist!"))
+                    if (message.Contains("端口设置错误或该设备不存在!") || message.Contains("Port is set incorrectly, or the device does not exist!"))
                     {
                         continue;
                     }
