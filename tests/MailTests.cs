@@ -116,7 +116,7 @@ namespace RF4432.Tests
                 Harness.Poll(main);
                 Assert.True(player.Playing);
                 Assert.Equal(Settings.Default.SoundPath, player.URL);
-                DeviceADL.ReadRealy(main.spcom, device);
+                DeviceADL.ReadRelay(main.spcom, device);
                 Assert.True(device.Relay);
                 Harness.Until(() => Mails().Length == 1, 20000);
                 Assert.Contains("Device:05", Mails()[0]);
@@ -124,7 +124,7 @@ namespace RF4432.Tests
                 Harness.SetTemperature("05", "F2", 26);
                 Harness.Poll(main);
                 Assert.False(player.Playing);
-                DeviceADL.ReadRealy(main.spcom, device);
+                DeviceADL.ReadRelay(main.spcom, device);
                 Assert.False(device.Relay);
             }
             finally { Harness.Stop(main); }

@@ -60,10 +60,10 @@ namespace RF4432.Tests
                 on.PerformClick();
                 Assert.Equal(new[] { "设置失败!", "设置成功!" }, Harness.Messages.Where(m => m.StartsWith("设置")));
                 Assert.False(main.TimerReadData.Enabled);
-                DeviceADL.ReadRealy(main.spcom, device);
+                DeviceADL.ReadRelay(main.spcom, device);
                 Assert.True(device.Relay);
                 ((RadioButton)Find(Forms.shilist["05"], "gbcls/plinfo/gbrelay/Off")).PerformClick();
-                DeviceADL.ReadRealy(main.spcom, device);
+                DeviceADL.ReadRelay(main.spcom, device);
                 Assert.False(device.Relay);
             }
             finally { Harness.Stop(main); }

@@ -1031,7 +1031,7 @@ namespace _1W485
                         fs.Close();
              // These four calls share the one serial port in sequence, and each fills in more
              // fields on the same Device.
-             DeviceADL.ReadRealy(mianForm.spcom,deivce);
+             DeviceADL.ReadRelay(mianForm.spcom,deivce);
              DeviceADL.GetRFAD(deivce, mianForm.spcom);
              DeviceADL.GetRFxiaozhun(deivce, mianForm.spcom);
              DeviceADL.GetRFVoltage(deivce, mianForm.spcom);

@@ -33,23 +33,22 @@ namespace _1W485.ADL
             else
             {
                 int myQuotient;
-                int flag = 0; //商 
-                int flag2 = sum;
-                int k = sum;
-                // flag ends up as the number of hex digits after the first one, which sizes yu.
-                while (!(flag2 < 16))
+                int digits = 0;
+                int rest = sum;
+                // digits ends up as the number of hex digits after the first one, which sizes yu.
+                while (rest >= 16)
                 {
-                    flag++;
-                    flag2 /= 16;
+                    digits++;
+                    rest /= 16;
                 }
-                string[] yu = new string[flag];
+                string[] yu = new string[digits];
                 int i = 0;
                 do
                 {
                     myQuotient = sum / 16;
                     yu[i++] = chang(sum % 16);
                     sum = myQuotient;
-                } while (!(myQuotient < 16));
+                } while (myQuotient >= 16);
                 type = chang(sum);
                 for (int j = yu.Length - 1; j >= 0; j--)
                 {
@@ -133,7 +132,7 @@ namespace _1W485.ADL
         public static byte[] CRC16_C(byte[] data) //AD
         {
             Byte CRC16Lo, CRC16Hi, //CRC寄存器
-              flag, flag1, SH, SL;
+              oldHi, oldLo, SH, SL;
             CRC16Lo = 0xFF;
             CRC16Hi = 0xFF;
             SH = 0x01;
@@ -144,17 +143,17 @@ namespace _1W485.ADL
                 CRC16Lo ^= c;
                 for (int i = 0; i <= 7; i++)
                 {
-                    flag = CRC16Hi;
-                    flag1 = CRC16Lo;
+                    oldHi = CRC16Hi;
+                    oldLo = CRC16Lo;
                     // Shifting the two bytes separately drops the carry between them, so the low
                     // bit of the high byte is moved into the top bit of the low byte just below.
                     CRC16Hi >>= 1;
                     CRC16Lo >>= 1;
-                    if ((flag & 0x01) == 1)
+                    if ((oldHi & 0x01) == 1)
                     {
                         CRC16Lo |= 0x80;
                     }
-                    if ((flag1 & 0x01) == 1)
+                    if ((oldLo & 0x01) == 1)
                     {
                         CRC16Hi = (byte)(CRC16Hi ^ SL);
                         CRC16Lo = (byte)(CRC16Lo ^ SH);
@@ -645,8 +644,7 @@ namespace _1W485.ADL
                     {
                         int First = ads[ShuJu];
                         ShuJu++;
-                        string reads = ads[ShuJu].ToString();
-                        byte bt2 = Convert.ToByte(reads);
+                        byte bt2 = ads[ShuJu];
                         ShuJu++;
 
                         // The last character of the binary text is bit 0 of the byte. For example,
@@ -765,7 +763,7 @@ namespace _1W485.ADL
             }
 
             string resultaddress = "";
-            if (Convert.ToInt32(temp[0]) < 10)
+            if (temp[0] < 10)
             {
                 resultaddress = "0" + temp[0];
             }
@@ -827,9 +825,9 @@ namespace _1W485.ADL
         }
 
         /// <summary>
-        /// Sends the command in conmmand3 first, then repeats a search: the first round uses
+        /// Sends idleCommand first, then repeats a search: the first round uses
         /// function f0 and later rounds use f1. After each search it reads the found ID with
-        /// conmmand2. The loop ends when a search gets no reply, or a reply that differs from dabao
+        /// readIdCommand. The loop ends when a search gets no reply, or a reply that differs from dabao
         /// in any byte before the CRC.
         /// </summary>
         public static void GetProbe(Device device, SerialPort spcom)
@@ -839,7 +837,7 @@ namespace _1W485.ADL
 
             string StrHex = DtoX(device.Address);
 
-            string[] conmmand = new string[]
+            string[] searchCommand = new string[]
             {
                 StrHex,
                 "10",
@@ -851,7 +849,7 @@ namespace _1W485.ADL
                 "f0",
                 "ff"
              };//发起点名命令
-            string[] conmmand1 = new string[]
+            string[] searchNextCommand = new string[]
             {
                 StrHex,
                 "10",
@@ -863,7 +861,7 @@ namespace _1W485.ADL
                 "f1",
                 "ff"
              };//发起点名命令含信号强度
-            string[] conmmand2 = new string[]
+            string[] readIdCommand = new string[]
             {
                 StrHex,
                 "03",
@@ -872,7 +870,7 @@ namespace _1W485.ADL
                 "00",
                 "04"
              };//读取点名命令
-            string[] conmmand3 = new string[]
+            string[] idleCommand = new string[]
             {
                 StrHex,
                 "10",
@@ -896,17 +894,17 @@ namespace _1W485.ADL
             int p = 0;
 
             // The 50 ms pause lets the device settle before the first search.
-            WriteComData(spcom, conmmand3);
+            WriteComData(spcom, idleCommand);
             System.Threading.Thread.Sleep(50);
             while (true)
             {
                 if (j == 0)
                 {
-                    inlist = WriteComData(spcom, conmmand);
+                    inlist = WriteComData(spcom, searchCommand);
                     j = 1;
                 }
                 else
-                    inlist = WriteComData(spcom, conmmand1);
+                    inlist = WriteComData(spcom, searchNextCommand);
 
                 bool bfFlag = true;
                 if (inlist == null)
@@ -926,13 +924,13 @@ namespace _1W485.ADL
                     break;
                 }
 
-                byte[] list = WriteComData(spcom, conmmand2);
+                byte[] list = WriteComData(spcom, readIdCommand);
                 if (list != null)
                 {
                     Probe probe = new Probe();
                     // list[2] is the reply's byte count. Each ID byte is stored in decimal, for
                     // example "40-12-...".
-                    int Count = Convert.ToInt32(list[2]);
+                    int Count = list[2];
                     int k = 3;
                     for (int n = 0; n < Count; n++)
                     {
@@ -988,11 +986,11 @@ namespace _1W485.ADL
         /// Keeps the order of Probelist. GetFMData and GetDs18b20Data pair reply slots with this
         /// order by index.
         /// </summary>
-        public static List<Probe> GetProbelist(string type, Device deivce)
+        public static List<Probe> GetProbelist(string type, Device device)
         {
             List<Probe> probes = new List<Probe>();
 
-            foreach (Probe p in deivce.Probelist)
+            foreach (Probe p in device.Probelist)
             {
                 if (p.Probetype == type)
                 {
@@ -1063,7 +1061,7 @@ namespace _1W485.ADL
             }
         }
 
-        public static void ReadRealy(SerialPort spcom, Device device)
+        public static void ReadRelay(SerialPort spcom, Device device)
         {
             string[] command = new string[]
                  {
@@ -1179,7 +1177,7 @@ namespace _1W485.ADL
         public static void GetRFData(Device device, SerialPort spcom, ref string msg)
         {
 
-            string[] command_0203 = new string[]
+            string[] command_FM = new string[]
                    {
                     DtoX(device.Address),
                     "04",
@@ -1202,7 +1200,7 @@ namespace _1W485.ADL
             List<Probe> FMLIST = GetProbelist("FM75", device);
             List<Probe> DSLIST = GetProbelist("DS18b20", device);
 
-            GetFMData(device, spcom, command_0203, FMLIST, ref msg);
+            GetFMData(device, spcom, command_FM, FMLIST, ref msg);
 
             GetDs18b20Data(device, spcom, command_DS18, DSLIST, ref msg);
 
@@ -1224,69 +1222,69 @@ namespace _1W485.ADL
             }
             else
             {
-                var xx = 3;
+                var pos = 3;
 
                 // fmlist must hold at least FmCount probes, in the same order as the reply.
                 for (int i = 0; i < device.FmCount; i++)
                 {
-                    var int1 = result_data[xx];
+                    var high = result_data[pos];
 
-                    var int2 = result_data[xx + 1];
+                    var low = result_data[pos + 1];
 
                     // The reading is two's complement in 1/256 °C, most significant byte first.
                     // Example: 0x19,0x80 -> 25 + 128/256 = 25.5. Example: 0xFF,0x80 -> -(65536 -
                     // 65408)/256 = -0.5. Calibration is added to both branches.
-                    if (Convert.ToInt32(int1) < 127)
-                        fmlist[i].Tem = Convert.ToInt32(int1) + (Convert.ToInt32(int2) * 0.00390625)+fmlist[i].Calibration;
+                    if (high < 127)
+                        fmlist[i].Tem = high + (low * 0.00390625)+fmlist[i].Calibration;
                     else
-                        fmlist[i].Tem = -(65536 - (Convert.ToInt32(int1) * 256 + Convert.ToInt32(int2))) * 0.00390625+fmlist[i].Calibration;
+                        fmlist[i].Tem = -(65536 - (high * 256 + low)) * 0.00390625+fmlist[i].Calibration;
 
 
-                    xx += 2;
+                    pos += 2;
 
                 }
             }
         }
 
-        public static void GetDs18b20Data(Device dievice, SerialPort spcom, string[] command, List<Probe> dslist, ref string msg)
+        public static void GetDs18b20Data(Device device, SerialPort spcom, string[] command, List<Probe> dslist, ref string msg)
         {
-            if (dievice.Ds18Count == 0)
+            if (device.Ds18Count == 0)
             {
                 return;
             }
             byte[] temp = WriteComData(spcom, command);
 
-            int xx = 3;
+            int pos = 3;
             if (temp == null)
             {
                 if (!_RF4432.Properties.Settings.Default.Language)
-                    msg = "设备:" + dievice.Address + "端口:" + spcom.PortName + "端口设置错误或该设备不存在!";
+                    msg = "设备:" + device.Address + "端口:" + spcom.PortName + "端口设置错误或该设备不存在!";
                 else
-                    msg = "Device: " + dievice.Address + "Port: " + spcom.PortName + "Port is set incorrectly, or the device does not exist!";
+                    msg = "Device: " + device.Address + "Port: " + spcom.PortName + "Port is set incorrectly, or the device does not exist!";
             }
             else
             {
-                for (int i = 0; i < dievice.Ds18Count; i++)
+                for (int i = 0; i < device.Ds18Count; i++)
                 {
-                    int twe1 = temp[xx];
-                    int twe2 = temp[xx + 1];
+                    int high = temp[pos];
+                    int low = temp[pos + 1];
 
                     // The reading is 1/16 °C, high byte first. A high byte above 7 means negative.
                     // Example: 0x01,0x91 -> 401 * 0.0625 = 25.0625. Example: 0xFF,0xF8 -> -8 *
                     // 0.0625 = -0.5. No calibration is added on this path.
-                    if (twe1 <= 7)
+                    if (high <= 7)
                     {
 
 
-                        dslist[i].Tem = (Convert.ToInt32(twe1) * 256 + Convert.ToInt32(twe2)) * 0.0625;
+                        dslist[i].Tem = (high * 256 + low) * 0.0625;
 
                     }
                     else
                     {
-                        dslist[i].Tem = (-1) * (65536 - (Convert.ToInt32(twe1) * 256 + Convert.ToInt32(twe2))) * 0.0625;
+                        dslist[i].Tem = (-1) * (65536 - (high * 256 + low)) * 0.0625;
                     }
 
-                    xx += 2;
+                    pos += 2;
                 }
             }
 
@@ -1432,7 +1430,7 @@ namespace _1W485.ADL
         /// </summary>
         public static void GetRFxiaozhun(Device device, SerialPort spcom)
         {
-            string[] command_0203 = new string[]
+            string[] command_FM = new string[]
                  {
                     DtoX(device.Address),
                     "03",
@@ -1453,7 +1451,7 @@ namespace _1W485.ADL
                  };
 
             if (device.FmCount > 0)
-                GetFMxiaozhun(device, spcom, command_0203);
+                GetFMxiaozhun(device, spcom, command_FM);
 
             if (device.Ds18Count > 0)
                 GetDs18b20(device, spcom, command_DS18);
@@ -1471,14 +1469,14 @@ namespace _1W485.ADL
             {
                 for (int i = 3; i < result.Length - 2; i += 2)
                 {
-                    var int2 = i + 1;
-                    var int1 = result[i];
-                    var p = device.Probelist[int1];
+                    var valueIndex = i + 1;
+                    var probeIndex = result[i];
+                    var p = device.Probelist[probeIndex];
 
-                    if (result[int2] == 255)
+                    if (result[valueIndex] == 255)
                         p.Calibration = 0;
                     else
-                        p.Calibration = (int)result[int2];
+                        p.Calibration = result[valueIndex];
                 }
             }
         }
@@ -1490,19 +1488,19 @@ namespace _1W485.ADL
             {
                 for (int i = 3; i < result.Length - 2; i += 2)
                 {
-                    var int2 = i + 1;
+                    var valueIndex = i + 1;
 
                     // The first byte of each pair is the FM probe number, which matches the IDs
                     // GetFMProbe assigns from the bit positions.
                     var p = GetProbeById(result[i].ToString(), device);
                     string endstr = "";
                     int count = 0;
-                    var result2 = caozuodata(result[int2], ref endstr, ref count);
+                    var result2 = caozuodata(result[valueIndex], ref endstr, ref count);
                     if (result2 != null)
                     {
                         // 255 would otherwise decode as -25, so it is caught before the digit code
                         // is applied.
-                        if (result[int2] == 255)
+                        if (result[valueIndex] == 255)
                         {
                             p.Calibration = 0;
                         }
@@ -1537,22 +1535,21 @@ namespace _1W485.ADL
         /// </summary>
         public static int? caozuodata(byte refdata, ref string endstr, ref int count)
         {
-            string svv = refdata.ToString();
-            endstr = svv.Substring(svv.Length - 1, 1);
+            string text = refdata.ToString();
+            endstr = text.Substring(text.Length - 1, 1);
 
-            string realycc = "";
-            realycc = svv.Substring(0, svv.Length - 1);
+            string number = text.Substring(0, text.Length - 1);
 
             count = 0;
-            if (realycc.Length >= 1)
+            if (number.Length >= 1)
             {
                 if (endstr == "0" || endstr == "1")
                 {
-                    count = realycc.Length - 1;
+                    count = number.Length - 1;
                 }
                 else if (endstr == "2" || endstr == "3")
                 {
-                    count = realycc.Length;
+                    count = number.Length;
                 }
                 else if (endstr == "4" || endstr == "5")
                 {
@@ -1563,9 +1560,9 @@ namespace _1W485.ADL
             int? result = null;
             try
             {
-                // A single-digit byte leaves realycc empty, so the conversion throws and null is
+                // A single-digit byte leaves number empty, so the conversion throws and null is
                 // returned. The caller then sets the calibration to 0.
-                result = Convert.ToInt32(realycc);
+                result = Convert.ToInt32(number);
             }
             catch (Exception ex)
             {
@@ -1618,7 +1615,7 @@ namespace _1W485.ADL
             }
 
             byte[] data = null;
-            string[] comand_rec_DS18b20 = new string[]
+            string[] command_rec_DS18b20 = new string[]
             {
 
                 DtoX(device.Address),
@@ -1633,28 +1630,28 @@ namespace _1W485.ADL
             if (count > 7)
             {
                 //先读取第一帧
-                comand_rec_DS18b20[3] = "60";
-                comand_rec_DS18b20[5] = "1c";
-                byte[] data1 = WriteComData(spcom, comand_rec_DS18b20);
+                command_rec_DS18b20[3] = "60";
+                command_rec_DS18b20[5] = "1c";
+                byte[] data1 = WriteComData(spcom, command_rec_DS18b20);
                 // Pause between the two frames of the split read.
                 System.Threading.Thread.Sleep(200);
 
                 Get18b20Id(data1, device, ref index);
 
                 //读取剩余部分数据
-                comand_rec_DS18b20[3] = "61";
-                comand_rec_DS18b20[5] = DtoX((4).ToString());
-                data = WriteComData(spcom, comand_rec_DS18b20);
+                command_rec_DS18b20[3] = "61";
+                command_rec_DS18b20[5] = DtoX((4).ToString());
+                data = WriteComData(spcom, command_rec_DS18b20);
 
                 Get18b20Id(data, device, ref index);
 
             }
             else
             {
-                comand_rec_DS18b20[3] = "60";
-                comand_rec_DS18b20[5] = DtoX((count * 4).ToString());
+                command_rec_DS18b20[3] = "60";
+                command_rec_DS18b20[5] = DtoX((count * 4).ToString());
 
-                data = WriteComData(spcom, comand_rec_DS18b20);
+                data = WriteComData(spcom, command_rec_DS18b20);
 
                 Get18b20Id(data, device, ref index);
             }
@@ -1670,27 +1667,27 @@ namespace _1W485.ADL
             {
                 return;
             }
-            var int1 = refbyte[2];
-            var ce = 3;
-            for (int j = 0; j < int1 / 8; j++)
+            var byteCount = refbyte[2];
+            var pos = 3;
+            for (int j = 0; j < byteCount / 8; j++)
             {
-                Probe pobr = new Probe();
-                pobr.Probetype = "DS18b20";
-                pobr.ProbeName = "B" + index;
+                Probe probe = new Probe();
+                probe.Probetype = "DS18b20";
+                probe.ProbeName = "B" + index;
                 int tt = 0;
                 for (int i = 0; i < 8; i++)
                 {
                     tt++;
                     if (tt < 8)
-                        pobr.ProbeId = pobr.ProbeId + refbyte[ce] + "-";
+                        probe.ProbeId = probe.ProbeId + refbyte[pos] + "-";
                     else
-                        pobr.ProbeId = pobr.ProbeId + refbyte[ce];
+                        probe.ProbeId = probe.ProbeId + refbyte[pos];
 
-                    ce++;
+                    pos++;
                     if (tt == 8)
                         break;
                 }
-                device.Probelist.Add(pobr);
+                device.Probelist.Add(probe);
                 index++;
             }
 
@@ -1705,35 +1702,32 @@ namespace _1W485.ADL
         {
 
             string strOne = Convert.ToString(refbyte, 2); //转二进制
-            char[] xx = new char[strOne.Length];
-            int xccv = 0;
+            char[] bits = new char[strOne.Length];
+            int pos = 0;
 
             foreach (char c in strOne)
             {
-                // The text is reversed so that xx[0] is bit 0.
-                xx[xx.Length - (xccv + 1)] = c;
-                xccv++;
+                // The text is reversed so that bits[0] is bit 0.
+                bits[bits.Length - (pos + 1)] = c;
+                pos++;
             }
 
-            int num = 0;
-            int fmnum = 0;
-            string[] fmname = new string[8];
+            int bit = 0;
 
             if (strOne != "0")
             {
-                foreach (char c in xx)
+                foreach (char c in bits)
                 {
                     if (c == '1')
                     {
                         Probe p = new Probe();
                         p.Probetype = "FM75";
-                        p.ProbeId = num.ToString();
-                        p.ProbeName = "F" + num;
+                        p.ProbeId = bit.ToString();
+                        p.ProbeName = "F" + bit;
                         device.Probelist.Add(p);
-                        fmnum++;
                         device.FmCount += 1;
                     }
-                    num++;
+                    bit++;
                 }
             }
         }
@@ -2078,29 +2072,29 @@ namespace _1W485.ADL
 
                         if ((i + 1) == 1)
                         {
-                            int xx = GetBitbyte(probe.ABits.Value);
+                            int mask = GetBitbyte(probe.ABits.Value);
                             // The raw value is 16 bits, low byte first. Its top Bits bits are kept
                             // and scaled to the range. Example: Bits 12, range 5.12, raw 0x8000 ->
                             // 0x8000 >> 4 = 2048, 2048/4096 * 5.12 = 2.56.
-                            probe.AVoltage = (((result[ShuJu] + result[ShuJu + 1] * 256) >> (16 - probe.ABits.Value)) & xx) / (Math.Pow(2, probe.ABits.Value)) * probe.AIr.Value;
+                            probe.AVoltage = (((result[ShuJu] + result[ShuJu + 1] * 256) >> (16 - probe.ABits.Value)) & mask) / (Math.Pow(2, probe.ABits.Value)) * probe.AIr.Value;
                             ShuJu += 2;
                         }
                         else if ((i + 1) == 2)
                         {
-                            int xx = GetBitbyte(probe.BBits.Value);
-                            probe.BVoltage = (((result[ShuJu] + result[ShuJu + 1] * 256) >> (16 - probe.BBits.Value)) & xx) / (Math.Pow(2, probe.BBits.Value)) * probe.BIr.Value;
+                            int mask = GetBitbyte(probe.BBits.Value);
+                            probe.BVoltage = (((result[ShuJu] + result[ShuJu + 1] * 256) >> (16 - probe.BBits.Value)) & mask) / (Math.Pow(2, probe.BBits.Value)) * probe.BIr.Value;
                             ShuJu += 2;
                         }
                         else if ((i + 1) == 3)
                         {
-                            int xx = GetBitbyte(probe.CBits.Value);
-                            probe.CVoltage = (((result[ShuJu] + result[ShuJu + 1] * 256) >> (16 - probe.CBits.Value)) & xx) / (Math.Pow(2, probe.CBits.Value)) * probe.CIr.Value;
+                            int mask = GetBitbyte(probe.CBits.Value);
+                            probe.CVoltage = (((result[ShuJu] + result[ShuJu + 1] * 256) >> (16 - probe.CBits.Value)) & mask) / (Math.Pow(2, probe.CBits.Value)) * probe.CIr.Value;
                             ShuJu += 2;
                         }
                         else if ((i + 1) == 4)
                         {
-                            int xx = GetBitbyte(probe.DBits.Value);
-                            probe.DVoltage = (((result[ShuJu] + result[ShuJu + 1] * 256) >> (16 - probe.DBits.Value)) & xx) / (Math.Pow(2, probe.DBits.Value)) * probe.DIr.Value;
+                            int mask = GetBitbyte(probe.DBits.Value);
+                            probe.DVoltage = (((result[ShuJu] + result[ShuJu + 1] * 256) >> (16 - probe.DBits.Value)) & mask) / (Math.Pow(2, probe.DBits.Value)) * probe.DIr.Value;
                             ShuJu += 2;
                         }
                         else
@@ -2181,8 +2175,8 @@ namespace _1W485.ADL
                 }
             }
 
-            byte[] ss = WriteComData(spcom, command);
-            if (ss == null)
+            byte[] selectReply = WriteComData(spcom, command);
+            if (selectReply == null)
             {
                 if (!_RF4432.Properties.Settings.Default.Language)
                     msg = "设备:" + address + "端口:" + spcom.PortName + "端口设置错误或该设备不存在!";
@@ -2192,13 +2186,13 @@ namespace _1W485.ADL
                 return;
             }
             bool bfFlag = false;
-            if (ss.Length == 5)
+            if (selectReply.Length == 5)
             {
-                for (int i = 0; i < ss.Length; i++)
+                for (int i = 0; i < selectReply.Length; i++)
                 {
                     try
                     {
-                        if (dabao[i] == ss[i])
+                        if (dabao[i] == selectReply[i])
                         {
                             bfFlag = true;
                         }
@@ -2217,36 +2211,36 @@ namespace _1W485.ADL
                 return;
             }
 
-            byte[] sssss = WriteComData(spcom, command1);
-            if (sssss == null)
+            byte[] stateReply = WriteComData(spcom, command1);
+            if (stateReply == null)
             {
                 return;
             }
-            if (sssss.Length > 0)
+            if (stateReply.Length > 0)
             {
                 try
                 {
                     // Output byte mapping: 0xF0 -> both 1, 0x0F -> both 0, 0x3C -> A=1,B=0, 0xC3
                     // -> A=0,B=1. Other values leave the states unchanged.
-                    if (sssss[3] == 0xF0)
+                    if (stateReply[3] == 0xF0)
                     {
                         probe.BIoState = 1;
                         probe.AIoState = 1;
                     }
 
-                    if (sssss[3] == 0x0F)
+                    if (stateReply[3] == 0x0F)
                     {
                         probe.AIoState = 0;
                         probe.BIoState = 0;
                     }
 
-                    if (sssss[3] == 0x3C)
+                    if (stateReply[3] == 0x3C)
                     {
                         probe.AIoState = 1;
                         probe.BIoState = 0;
                     }
 
-                    if (sssss[3] == 0xC3)
+                    if (stateReply[3] == 0xC3)
                     {
                         probe.BIoState = 1;
                         probe.AIoState = 0;
@@ -2378,9 +2372,9 @@ namespace _1W485.ADL
                         string c = CalibrationData[6].ToString().Substring(b + 1);
 
                         if (c != "")
-                            probe.Calibration = ((int)CalibrationData[5]) / (Convert.ToDouble(Math.Pow(10, c.Length)));
+                            probe.Calibration = CalibrationData[5] / Math.Pow(10, c.Length);
                         else
-                            probe.Calibration = ((int)CalibrationData[5]);
+                            probe.Calibration = CalibrationData[5];
                     }
                     else if (CalibrationData[6].ToString().Contains("2"))
                     {
@@ -2388,9 +2382,9 @@ namespace _1W485.ADL
                         string c = CalibrationData[6].ToString().Substring(b + 1);
 
                         if (c != "")
-                            probe.Calibration = -((int)CalibrationData[5]) / (Convert.ToDouble(Math.Pow(10, c.Length)));
+                            probe.Calibration = -CalibrationData[5] / Math.Pow(10, c.Length);
                         else
-                            probe.Calibration = -((int)CalibrationData[5]);
+                            probe.Calibration = -CalibrationData[5];
                     }
                 }
 
@@ -2582,7 +2576,7 @@ namespace _1W485.ADL
             byte[] dabaoDATA = new byte[] { Convert.ToByte(address), 0x90, 0x04, 0x4D, 0xC3 };
 
 
-            byte[] ss = null;
+            byte[] temReply = null;
 
             string[] ids = probe.ProbeId.Split('-');
 
@@ -2638,16 +2632,16 @@ namespace _1W485.ADL
                 WriteComData(spcom, cindices);
 
                 //读取温度
-                ss = WriteComData(spcom, dabao);
+                temReply = WriteComData(spcom, dabao);
 
-                if (ss != null)
+                if (temReply != null)
                 {
                     // A byte count of 2 means one register came back. The temperature is low byte
                     // first, in 1/16 °C. Example: 0x91,0x01 -> 401 * 0.0625 = 25.0625, plus
                     // Calibration.
-                    if (Convert.ToInt32(ss[2]) == 0x02)
+                    if (temReply[2] == 0x02)
                     {
-                        probe.Tem = (short)(Convert.ToInt32(ss[4]) * 256 + Convert.ToInt32(ss[3])) * 0.0625 + probe.Calibration;
+                        probe.Tem = (short)(temReply[4] * 256 + temReply[3]) * 0.0625 + probe.Calibration;
                     }
                 }
             }

@@ -59,19 +59,16 @@ namespace _1W485.ADL
 			XmlDocument xmlDoc=new XmlDocument();
 			xmlDoc.XmlResolver = null;
 			xmlDoc.Load(xml);
-			XmlElement newElem=null;
-			XmlElement newnElem=null;
-			XmlElement root=xmlDoc.DocumentElement;
 			// The list is live, so new address elements appended later would be seen by it; here
 			// only attributes change, so the list stays stable.
 			XmlNodeList nodeAddress=xmlDoc.GetElementsByTagName("address");
 			try
 			{			
-				foreach (XmlNode xndeal in nodeAddress)					{
+				foreach (XmlNode addressNode in nodeAddress)					{
 					// Throws NullReferenceException if an address element lacks a value attribute;
 					// the catch then returns false and nothing is saved.
-					if(xndeal.Attributes["value"].Value==address)						{
-				    xndeal.Attributes["value"].Value=newaddress;
+					if(addressNode.Attributes["value"].Value==address)						{
+				    addressNode.Attributes["value"].Value=newaddress;
 					// Only the first matching address is renamed; duplicates keep the old value.
 					break;
 					}
@@ -98,21 +95,21 @@ namespace _1W485.ADL
 			XmlNodeList nodeAddress=xmlDoc.GetElementsByTagName("address");
 			try
 			{			
-                bool flag;
+                bool isNew;
 			foreach (Device item in DeviceCollection.devicelist)				{
-                    flag = true;
-                    foreach (XmlNode xndeal in nodeAddress)
+                    isNew = true;
+                    foreach (XmlNode addressNode in nodeAddress)
                     {
                         // This list was taken before the loop, so an address appended for an
                         // earlier device is also checked here, and duplicates within the device
                         // list are written once.
-                        if (item.Address == xndeal.Attributes["value"].Value)
+                        if (item.Address == addressNode.Attributes["value"].Value)
 						{			
-							flag=false;
+							isNew=false;
 							break;
 						}
 					}
-					if(flag)						{
+					if(isNew)						{
 					newElem=xmlDoc.CreateElement("address");
 					newElem.SetAttribute("value",item.Address);
 					foreach (Probe probe in item.Probelist)	
@@ -166,22 +163,21 @@ namespace _1W485.ADL
 			XmlNodeList nodeAddress=xmlDoc.GetElementsByTagName("address");
 			// No try block here: a malformed node throws to the caller instead of returning false.
 			foreach (Device item in DeviceCollection.devicelist)				{
-                XmlNode xndeal = null;
+                XmlNode addressNode = null;
                 foreach (XmlNode xn in nodeAddress)
                 {
 					if(item.Address==xn.Attributes["value"].Value)						{			
-					    xndeal = xn;                       
+					    addressNode = xn;                       
 						break;
 					}
 				}
-				if (xndeal != null)				{
-					foreach (Probe probel in item.Probelist)					{
+				if (addressNode != null)				{
+					foreach (Probe probe in item.Probelist)					{
 						// A null probe is skipped, as in the other loops.
-						Probe probe = probel;
 if(probe != null && (probe.Probetype == "DS18b20" || probe.Probetype == "FM75"))						
 						  {               
-							bool flag = false;
-							foreach (XmlNode xps in xndeal.ChildNodes)							{							
+							bool found = false;
+							foreach (XmlNode xps in addressNode.ChildNodes)							{							
 								// Every matching Probe is updated, not just the first; a child
 								// without an ID attribute throws.
 								if (xps.Attributes["ID"].Value == probe.ProbeId)								{								
@@ -189,12 +185,12 @@ if(probe != null && (probe.Probetype == "DS18b20" || probe.Probetype == "FM75"))
 									// matching the empty attribute written for new probes.
 									xps.Attributes["AlarmTemp"].Value = probe.AlarmTemp.ToString();								
 									xps.Attributes["SluggishTemp"].Value = probe.SluggishTemp.ToString();
-                                    flag = true;							
+                                    found = true;							
 								}						
 							}						
 							// A probe with no element yet is appended, so threshold updates and
 							// new probes share one pass.
-							if (!flag)
+							if (!found)
 							{								
 							    newnElem = xmlDoc.CreateElement("Probe");
 							    newnElem.SetAttribute("ID", probe.ProbeId);
@@ -210,7 +206,7 @@ if(probe != null && (probe.Probetype == "DS18b20" || probe.Probetype == "FM75"))
 							    {
 							        newnElem.SetAttribute("SluggishTemp", "");
 							    }
-							    xndeal.AppendChild(newnElem);							
+							    addressNode.AppendChild(newnElem);							
 							}
 						}
 					}               
@@ -218,8 +214,7 @@ if(probe != null && (probe.Probetype == "DS18b20" || probe.Probetype == "FM75"))
 				else				{
                 	newElem=xmlDoc.CreateElement("address");
 					newElem.SetAttribute("value",item.Address);
-					foreach (Probe probel in item.Probelist)					{
-						Probe probe= probel;
+					foreach (Probe probe in item.Probelist)					{
 						if(probe != null)					{					
 						if(probe.Probetype == "DS18b20" || probe.Probetype == "FM75")
 						{              
