@@ -709,7 +709,7 @@ namespace _1W485
             {
                 System.Threading.Thread.Sleep(300);
                 SearchDevices form = new SearchDevices();
-                form.mianFrom = this;
+                form.mianForm = this;
                 form.MdiParent = this;
                 form.Show();
             }
@@ -1614,7 +1614,7 @@ namespace _1W485
             if (!IsExistFrom("SearchDevices"))
             {
                 SearchDevices form = new SearchDevices();
-                form.mianFrom = this;
+                form.mianForm = this;
                 form.MdiParent = this;
                 form.Show();
             }

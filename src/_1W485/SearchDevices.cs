@@ -13,7 +13,7 @@ namespace _1W485
     /// </summary>
     public class SearchDevices : Form
     {
-        public MianForm mianFrom = null;
+        public MianForm mianForm = null;
         private ComboBox cboport = new ComboBox();
         private NumericUpDown numfrom = new NumericUpDown();
         private NumericUpDown numto = new NumericUpDown();
@@ -66,8 +66,8 @@ namespace _1W485
         private void SearchDevices_Load(object sender, EventArgs e)
         {
             // Polling stops so the scan has the port to itself, as in the Add dialog.
-            if (mianFrom.TimerReadData.Enabled)
-                mianFrom.btnStop.PerformClick();
+            if (mianForm.TimerReadData.Enabled)
+                mianForm.btnStop.PerformClick();
             foreach (string s in System.IO.Ports.SerialPort.GetPortNames())
                 if (cboport.FindStringExact(s) >= 0)
                     cboport.SelectedIndex = cboport.FindStringExact(s);
@@ -75,10 +75,10 @@ namespace _1W485
 
         private void btnsearch_Click(object sender, EventArgs e)
         {
-            if (mianFrom.spcom.IsOpen)
-                mianFrom.spcom.Close();
-            mianFrom.spcom.PortName = cboport.Text;
-            if (!mianFrom.BindCom())
+            if (mianForm.spcom.IsOpen)
+                mianForm.spcom.Close();
+            mianForm.spcom.PortName = cboport.Text;
+            if (!mianForm.BindCom())
                 return;
             int from = (int)numfrom.Value, to = (int)Math.Max(numfrom.Value, numto.Value);
             btnsearch.Enabled = false;
@@ -103,16 +103,16 @@ namespace _1W485
                         progress.Value = i;
                         lblstate.Text = (en ? "Searching " : "正在搜索 ") + address;
                     });
-                    if (DeviceADL.IsExist(address, mianFrom.spcom))
+                    if (DeviceADL.IsExist(address, mianForm.spcom))
                         Invoke((MethodInvoker)delegate
                         {
                             lstfound.Items.Add(address);
-                            mianFrom.add.ADD(address, mianFrom);
+                            mianForm.add.ADD(address, mianForm);
                         });
                 }
                 Invoke((MethodInvoker)delegate
                 {
-                    XMLOperating.CreateNode(mianFrom.xmlurl);
+                    XMLOperating.CreateNode(mianForm.xmlurl);
                     Models.DeviceCollection.ComName = port;
                     Properties.Settings.Default.ComName = port;
                     Properties.Settings.Default.Save();
