@@ -130,15 +130,15 @@ namespace _1W485
         /// <summary>
         /// Sort by request
         /// </summary>
-        /// <param name="devoce1"></param>
-        /// <param name="deovce2"></param>
+        /// <param name="device1"></param>
+        /// <param name="device2"></param>
         /// <returns>0 is lt and 1 is gt</returns>
-        public int checkdevice(Device devoce1, Device deovce2)
+        public int checkdevice(Device device1, Device device2)
         {
             // Addresses are compared as integers, so "10" against "09" returns 1. The result is
             // never negative, and an equal or lower first address returns 0. A non-numeric address
             // makes Convert.ToInt32 throw.
-            if (Convert.ToInt32(devoce1.Address) > Convert.ToInt32(deovce2.Address))
+            if (Convert.ToInt32(device1.Address) > Convert.ToInt32(device2.Address))
             {
                 return 1;
             }
@@ -194,15 +194,13 @@ namespace _1W485
             if (comboBox2.Items.Count > 0) comboBox2.SelectedIndex = 0;
             //增加串口
             string[] port = SerialPort.GetPortNames(); //得到所有的串口
-            string strName;
             int a;
             // FindString matches by prefix and returns the first such entry. The last system port
             // found in comboBox1's fixed list ends up selected. Each assignment raises
             // SelectedIndexChanged, which tries to open that port.
             foreach(string s in port)
             {
-                strName = s;
-                a = comboBox1.FindString(strName);
+                a = comboBox1.FindString(s);
                 if (a == -1) continue;
                 else
                 comboBox1.SelectedIndex = a; 
@@ -418,29 +416,29 @@ namespace _1W485
 
         public void LoadCurre(Device device, MianForm mianForm)
         {
-            Form curvelwdt = new Form();
-            curvelwdt.Text = device.Address + "Curve";
-            curvelwdt.Name = device.Address;
-            curvelwdt.MinimizeBox = false;
-            curvelwdt.MaximizeBox = false;
-            curvelwdt.Size = new Size(700, 400);
-            curvelwdt.Icon = mianForm.icon;
-            curvelwdt.Location = new Point(10, 10);
-            curvelwdt.MdiParent = mianForm;
+            Form curveForm = new Form();
+            curveForm.Text = device.Address + "Curve";
+            curveForm.Name = device.Address;
+            curveForm.MinimizeBox = false;
+            curveForm.MaximizeBox = false;
+            curveForm.Size = new Size(700, 400);
+            curveForm.Icon = mianForm.icon;
+            curveForm.Location = new Point(10, 10);
+            curveForm.MdiParent = mianForm;
 
-            curvelwdt.Text = device.Address + "-Curve";
-            AxTChart Curve_, tChart1_;
+            curveForm.Text = device.Address + "-Curve";
+            AxTChart curve;
 
-            Curve_ = new AxTChart();
-            Curve_.Name = "Curve";
-            Curve_.Size = new Size(650, 350);
-            Curve_.Location = new Point(10, 10);
+            curve = new AxTChart();
+            curve.Name = "Curve";
+            curve.Size = new Size(650, 350);
+            curve.Location = new Point(10, 10);
 
             try
             {
-                ((System.ComponentModel.ISupportInitialize)(tChart1_ = Curve_)).BeginInit();
-                curvelwdt.Controls.Add(tChart1_);
-                ((System.ComponentModel.ISupportInitialize)(Curve_)).EndInit();
+                ((System.ComponentModel.ISupportInitialize)(curve)).BeginInit();
+                curveForm.Controls.Add(curve);
+                ((System.ComponentModel.ISupportInitialize)(curve)).EndInit();
 
               
             }
@@ -462,22 +460,22 @@ namespace _1W485
                     // Only DS18b20 probes get a line series in this window.
                     if (probe.Probetype == "DS18b20")
                     {
-                        int idx = Curve_.AddSeries(ESeriesClass.scFastLine);
-                        Curve_.Series(idx).Title = probe.ProbeName;
+                        int idx = curve.AddSeries(ESeriesClass.scFastLine);
+                        curve.Series(idx).Title = probe.ProbeName;
                     }
                 }
             }
             else
                 return;
-            Curve_.Panel.Color = (UInt32)(0xcce8cf);
-            Curve_.Header.Visible = false;
-            Curve_.Legend.CheckBoxes = true;
-            Curve_.Legend.Visible = true;
-            Curve_.Aspect.View3D = false;
+            curve.Panel.Color = 0xcce8cf;
+            curve.Header.Visible = false;
+            curve.Legend.CheckBoxes = true;
+            curve.Legend.Visible = true;
+            curve.Aspect.View3D = false;
 
-            curvelwdt.FormClosing += new FormClosingEventHandler(dataCurve_FormClosing);
-            Forms.currtlist.Add(device.Address, curvelwdt);
-            curvelwdt.Hide();
+            curveForm.FormClosing += new FormClosingEventHandler(dataCurve_FormClosing);
+            Forms.currtlist.Add(device.Address, curveForm);
+            curveForm.Hide();
         }
 
         public void LoadForms(Device device, MianForm mianForm)
@@ -628,35 +626,35 @@ namespace _1W485
 
         public void LoadCurveForm(Device device, MianForm mianForm)
         {
-            Form curvelwdt = new Form();
-            curvelwdt.Text = device.Address + "Curve";
-            curvelwdt.Name = device.Address;
-            curvelwdt.MinimizeBox = false;
-            curvelwdt.MaximizeBox = false;
-            curvelwdt.Size = new Size(700, 400);
-            curvelwdt.Icon = mianForm.icon;
-            curvelwdt.Location = new Point(10, 10);
-            curvelwdt.MdiParent = mianForm;
-            curvelwdt.Text = device.Address + "-Curve";
-            curvelwdt.Hide();
-            AxTChart Curve_, tChart1_;
+            Form curveForm = new Form();
+            curveForm.Text = device.Address + "Curve";
+            curveForm.Name = device.Address;
+            curveForm.MinimizeBox = false;
+            curveForm.MaximizeBox = false;
+            curveForm.Size = new Size(700, 400);
+            curveForm.Icon = mianForm.icon;
+            curveForm.Location = new Point(10, 10);
+            curveForm.MdiParent = mianForm;
+            curveForm.Text = device.Address + "-Curve";
+            curveForm.Hide();
+            AxTChart curve;
 
-            Curve_ = new AxTChart();
-            Curve_.Name = "Curve";
-            Curve_.Size = new Size(650, 350);
-            Curve_.Location = new Point(10, 10);
+            curve = new AxTChart();
+            curve.Name = "Curve";
+            curve.Size = new Size(650, 350);
+            curve.Location = new Point(10, 10);
 
             try
             {
-                ((System.ComponentModel.ISupportInitialize)(tChart1_ = Curve_)).BeginInit();
-                curvelwdt.Controls.Add(tChart1_);
-                ((System.ComponentModel.ISupportInitialize)(Curve_)).EndInit();
-                curvelwdt.Hide();
+                ((System.ComponentModel.ISupportInitialize)(curve)).BeginInit();
+                curveForm.Controls.Add(curve);
+                ((System.ComponentModel.ISupportInitialize)(curve)).EndInit();
+                curveForm.Hide();
                 
             }
             catch (Exception)
             {
-                curvelwdt.Controls.Clear();
+                curveForm.Controls.Clear();
                 // isload belongs to this dialog, not to the device. After one failure, every later
                 // device added through the same dialog gets the label instead of a chart, and the
                 // message box is shown only once.
@@ -678,15 +676,15 @@ namespace _1W485
                     foreach (Probe probe in device.Probelist)
                     {
                         // Unlike LoadCurre, every probe gets a series here, whatever its type.
-                        int idx = Curve_.AddSeries(ESeriesClass.scFastLine);
-                        Curve_.Series(idx).Title = probe.ProbeName;
+                        int idx = curve.AddSeries(ESeriesClass.scFastLine);
+                        curve.Series(idx).Title = probe.ProbeName;
                     }
-                    Curve_.Dock = System.Windows.Forms.DockStyle.Fill;
-                    Curve_.Panel.Color = (UInt32)(0xcce8cf);
-                    Curve_.Header.Visible = false;
-                    Curve_.Legend.CheckBoxes = true;
-                    Curve_.Legend.Visible = true;
-                    Curve_.Aspect.View3D = true;
+                    curve.Dock = System.Windows.Forms.DockStyle.Fill;
+                    curve.Panel.Color = 0xcce8cf;
+                    curve.Header.Visible = false;
+                    curve.Legend.CheckBoxes = true;
+                    curve.Legend.Visible = true;
+                    curve.Aspect.View3D = true;
                 }
             }
             else
@@ -706,11 +704,11 @@ namespace _1W485
                 la.Font = new Font("宋体", 10.7f);
                 la.Text = mess;
                 la.AutoSize = true;
-                curvelwdt.Controls.Add(la);
+                curveForm.Controls.Add(la);
             }
-            curvelwdt.FormClosing += new FormClosingEventHandler(dataCurve_FormClosing);
-            Forms.currtlist.Add(device.Address, curvelwdt);
-            curvelwdt.Hide();           
+            curveForm.FormClosing += new FormClosingEventHandler(dataCurve_FormClosing);
+            Forms.currtlist.Add(device.Address, curveForm);
+            curveForm.Hide();           
         }
 
         public void LoadForm(Device device, MianForm mianForm)
@@ -1011,30 +1009,30 @@ namespace _1W485
         ///  Load equipment
         /// </summary>
         /// <param name="device"></param>
-        public void LoadDevice(Device deivce)
+        public void LoadDevice(Device device)
         {
             try
             {
-                if (deivce.FmCount > 0)
+                if (device.FmCount > 0)
                 {
                     // FM75 takes precedence over DS18b20 in the file name. If both counts are
                     // zero, FileName is left as it was and that value is used for the path.
-                    deivce.FileName = deivce.Address + "-FM75-" + DateTime.Now.ToString("yyyy-MM-dd hh-mm-ss") + ".csv";
+                    device.FileName = device.Address + "-FM75-" + DateTime.Now.ToString("yyyy-MM-dd hh-mm-ss") + ".csv";
                 }
-                else if (deivce.Ds18Count > 0)
+                else if (device.Ds18Count > 0)
                 {
-                    deivce.FileName = deivce.Address + "-DS18b20-" + DateTime.Now.ToString("yyyy-MM-dd hh-mm-ss") + ".csv";
+                    device.FileName = device.Address + "-DS18b20-" + DateTime.Now.ToString("yyyy-MM-dd hh-mm-ss") + ".csv";
                 }
                         //Create a CSV file
-                        string path = Properties.Settings.Default.FilePath + "\\" + deivce.FileName;
+                        string path = Properties.Settings.Default.FilePath + "\\" + device.FileName;
                         FileStream fs = File.Create(path);//create csv file
                         fs.Close();
              // These four calls share the one serial port in sequence, and each fills in more
              // fields on the same Device.
-             DeviceADL.ReadRelay(mianForm.spcom,deivce);
-             DeviceADL.GetRFAD(deivce, mianForm.spcom);
-             DeviceADL.GetRFxiaozhun(deivce, mianForm.spcom);
-             DeviceADL.GetRFVoltage(deivce, mianForm.spcom);
+             DeviceADL.ReadRelay(mianForm.spcom,device);
+             DeviceADL.GetRFAD(device, mianForm.spcom);
+             DeviceADL.GetRFxiaozhun(device, mianForm.spcom);
+             DeviceADL.GetRFVoltage(device, mianForm.spcom);
             }
             catch (Exception)
             {

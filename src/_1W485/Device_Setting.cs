@@ -11,7 +11,7 @@ namespace _1W485
         /// must be set before the form is shown.
         /// </summary>
         public MianForm mianForm = null;
-        public _1W485.Models.Device devices;
+        public _1W485.Models.Device device;
         public object[] list2413;
         public object[] obs = null;
         public bool isall = false;
@@ -128,9 +128,9 @@ namespace _1W485
                 // Clears the probe list before rebinding; otherwise probes of the previously
                 // chosen device would remain.
                 this.BindControl();
-                this.devices = _1W485.Models.DeviceCollection.GetDeviceByAddress(this.cboaddress.Text);
+                this.device = _1W485.Models.DeviceCollection.GetDeviceByAddress(this.cboaddress.Text);
 
-                this.BindProbes(this.devices);
+                this.BindProbes(this.device);
                 this.obs = null;
 
 
@@ -146,9 +146,9 @@ namespace _1W485
 
         }
 
-        public void BindDS2413(string id, _1W485.Models.Device devices)
+        public void BindDS2413(string id, _1W485.Models.Device device)
         {
-            foreach (_1W485.Models.Probe probe in devices.Probelist)
+            foreach (_1W485.Models.Probe probe in device.Probelist)
             {
                 if (probe.ProbeId == id)
                 {
@@ -214,9 +214,7 @@ namespace _1W485
 
         public bool checktext()
         {
-            bool ss = false;
-
-            return ss;
+            return false;
         }
         public void getjizhun(ref string aji, ref string bji, ref string cji, ref string dji)
         {
@@ -269,7 +267,7 @@ namespace _1W485
 
             return prob;
         }
-        public void BindDS2450(string id, _1W485.Models.Device devices)
+        public void BindDS2450(string id, _1W485.Models.Device device)
         {
         }
 
@@ -326,7 +324,7 @@ namespace _1W485
         {
             if (this.cbo18b20s.Text != "")
             {
-                _1W485.Models.Probe probe = this.GetProbeByid(this.cbo18b20s.Text, this.devices);
+                _1W485.Models.Probe probe = this.GetProbeByid(this.cbo18b20s.Text, this.device);
                 // The hint text gives each probe type's range in the current unit: -5C to 5C is
                 // 23F to 41F, and 0C to 15C is 32F to 59F.
                 if (probe.Probetype == "FM75")
@@ -471,7 +469,6 @@ namespace _1W485
         /// </summary>
         public int GetFMxiaozhunvalue()
         {
-            int chuan = 0;
             // Fahrenheit input is converted first, to the hundredths that the code can carry.
             // Example: 41F gives (41 - 32) / 1.8 = 5.
             double temp = Convert.ToDouble(this.txttemp.Text);
@@ -479,44 +476,44 @@ namespace _1W485
             {
                 temp = Math.Round((temp - 32) / 1.8, 2);
             }
-            int pp = 0;
-            string a = Math.Abs(temp).ToString();
-            int indexint = a.IndexOf('.');
-            string pp3 = "";
-            if (indexint > -1)
+            int digits = 0;
+            string text = Math.Abs(temp).ToString();
+            int point = text.IndexOf('.');
+            string code = "";
+            if (point > -1)
             {
-                string pp2 = a.Substring(indexint + 1);
-                if (pp2.Length > 0)
+                string fraction = text.Substring(point + 1);
+                if (fraction.Length > 0)
                 {
-                    // Scales by 10 to the number of decimal digits. Example: 2.5 gives pp = 25,
+                    // Scales by 10 to the number of decimal digits. Example: 2.5 gives digits = 25,
                     // which encodes as "250" = 250, and -0.5 encodes as "53" = 53.
-                    pp = Convert.ToInt32(Math.Abs(temp) * (Math.Pow(10, (pp2.Length))));
+                    digits = Convert.ToInt32(Math.Abs(temp) * (Math.Pow(10, (fraction.Length))));
                 }
 
 
                 if (temp > 0 && temp < 1)
                 {
 
-                    pp3 = pp3 + pp.ToString() + "2";
+                    code = code + digits.ToString() + "2";
 
                 }
 
                 if (temp > 1)
                 {
-                    pp3 = pp3 + pp.ToString() + "0";
+                    code = code + digits.ToString() + "0";
 
 
                 }
                 if (temp < -1)
                 {
-                    pp3 = pp3 + pp.ToString() + "1";
+                    code = code + digits.ToString() + "1";
 
 
                 }
 
                 if (temp > -1 && temp < 0)
                 {
-                    pp3 = pp3 + pp.ToString() + "3";
+                    code = code + digits.ToString() + "3";
                 }
 
             }
@@ -525,30 +522,29 @@ namespace _1W485
             {
                 // Whole numbers take the integer path. Example: 3 encodes as "34" = 34, and -2 as
                 // "25" = 25.
-                pp = Convert.ToInt32(Math.Abs(temp));
+                digits = Convert.ToInt32(Math.Abs(temp));
                 if (temp == 0)
                 {
 
-                    pp3 = "0";
+                    code = "0";
 
                 }
                 else if (temp > 0)
                 {
 
-                    pp3 = pp3 + pp.ToString() + "4";
+                    code = code + digits.ToString() + "4";
 
                 }
 
                 else
                 {
 
-                    pp3 = pp3 + pp.ToString() + "5";
+                    code = code + digits.ToString() + "5";
 
                 }
 
             }
-            chuan = Convert.ToInt32(pp3);
-            return chuan;
+            return Convert.ToInt32(code);
         }
 
         
@@ -561,17 +557,15 @@ namespace _1W485
         {
             if (checkxiaotext())
             {
-                if (this.devices != null)
+                if (this.device != null)
                 {
-                    string pp = "";
-                    _1W485.Models.Probe probe = this.GetProbeByid(this.cbo18b20s.Text, this.devices);
+                    _1W485.Models.Probe probe = this.GetProbeByid(this.cbo18b20s.Text, this.device);
                     if (probe == null)
                     {
                         return;
                     }
                     bool st = false;
 
-                    string xiaoshu = this.txttemp.Text.Substring(0, this.txttemp.Text.Length - 1);
                     
                    
                     double value2;

@@ -97,8 +97,8 @@ namespace _1W485
         /// <summary>
         /// 判断是否设置报警值
         /// </summary>
-        /// <param name="deivce"></param>
-        public string sendmsg(Device deivce)
+        /// <param name="device"></param>
+        public string sendmsg(Device device)
         {
             string msg = "";
             string maxtem = "";
@@ -106,8 +106,8 @@ namespace _1W485
             string avgtem = "";
             // This header must stay identical to the string Alarm compares against; any change
             // makes Alarm treat every poll as an alarm.
-            string sendmsg = "Send alarm\nDevice:" + deivce.Address + "\n";
-            foreach (Probe p in deivce.Probelist)
+            string sendmsg = "Send alarm\nDevice:" + device.Address + "\n";
+            foreach (Probe p in device.Probelist)
             {
                 bool isset = false;
                 bool iserror = false;
@@ -183,7 +183,7 @@ namespace _1W485
                         if (Properties.Settings.Default.TemAlerting != "" && Properties.Settings.Default.TemAlerting != null)
                         {
                             double temalert = Convert.ToDouble(Properties.Settings.Default.TemAlerting);
-                            if (p.Tem > (double)temalert)
+                            if (p.Tem > temalert)
                             {
                                 sendmsg += "ID:" + p.ProbeId + "\tProbeName:" + p.ProbeName + "\tTemp:" + msg + "\tMaxTemp:" + maxtem + "\tMinTemp:" + mintem + "\t" + avgtem + "\t\n";
                             }
@@ -191,7 +191,7 @@ namespace _1W485
                         if (Properties.Settings.Default.SluggishTemp != "" && Properties.Settings.Default.SluggishTemp != null)
                         {
                             double slutemalert = Convert.ToDouble(Properties.Settings.Default.SluggishTemp);
-                            if (p.Tem < (double)slutemalert)
+                            if (p.Tem < slutemalert)
                             {
                                 sendmsg += "ID:" + p.ProbeId + "\tProbeName:" + p.ProbeName + "\tTemp:" + msg + "\tMaxTemp:" + maxtem + "\tMinTemp:" + mintem + "\t" + avgtem + "\t\n";
                             }
@@ -535,7 +535,7 @@ namespace _1W485
                 {
                     if (BindComName(s))
                     {
-                        Properties.Settings.Default.ComName = (string)spcom.PortName;
+                        Properties.Settings.Default.ComName = spcom.PortName;
                         Properties.Settings.Default.Save();
                         break;
                     }
@@ -558,7 +558,7 @@ namespace _1W485
                     {
                         if (BindComName(s))
                         {
-                            Properties.Settings.Default.ComName = (string)spcom.PortName;
+                            Properties.Settings.Default.ComName = spcom.PortName;
                             Properties.Settings.Default.Save();
                             break;
                         }
@@ -934,11 +934,11 @@ namespace _1W485
                     deviceindex++;
                     return;
                 }
-                object[] o = new object[] { device.Address };
+                object[] nodeArgs = new object[] { device.Address };
                 SelectNodes sn = new SelectNodes(SelectNode);
                 // Selecting the tree node touches UI controls, so it is marshalled to the UI
                 // thread and waits there.
-                this.Invoke(sn, o);
+                this.Invoke(sn, nodeArgs);
                 string msg = "";
                 try
                 {
@@ -953,8 +953,8 @@ namespace _1W485
                     if (msg != "")
                     {
                         SetMessage tcsmi = new SetMessage(setmessage);
-                        object[] object20 = new object[] { msg };
-                        txtMessageBox.Invoke(tcsmi, object20);
+                        object[] msgArgs = new object[] { msg };
+                        txtMessageBox.Invoke(tcsmi, msgArgs);
                         return;
                     }
                     #region 绑定数据到界面显示
@@ -963,10 +963,10 @@ namespace _1W485
                     BindCurre(device);
                     #region 判断报警
                     AlarmShow alarm = new AlarmShow(Alarm);
-                    object[] object2 = new object[] { device };
+                    object[] alarmArgs = new object[] { device };
                     // Alarm runs on the UI thread because it writes to the message box and
                     // controls the media player.
-                    this.Invoke(alarm, object2);
+                    this.Invoke(alarm, alarmArgs);
                     #endregion
                     #endregion
                     #endregion
@@ -996,7 +996,7 @@ namespace _1W485
             double cvalue;
             if (type == "A")
             {
-                cvalue = (double)Properties.Settings.Default.ACoefficient;
+                cvalue = Properties.Settings.Default.ACoefficient;
                 if (Properties.Settings.Default.Asign == "-")
                 {
                     a = value * cvalue - Properties.Settings.Default.AValue;
@@ -1008,7 +1008,7 @@ namespace _1W485
             }
             else if (type == "B")
             {
-                cvalue = (double)Properties.Settings.Default.BCoefficient;
+                cvalue = Properties.Settings.Default.BCoefficient;
                 if (Properties.Settings.Default.Bsign == "-")
                 {
                     a = value * cvalue - Properties.Settings.Default.BValue;
@@ -1020,7 +1020,7 @@ namespace _1W485
             }
             else if (type == "C")
             {
-                cvalue = (double)Properties.Settings.Default.CCoefficient;
+                cvalue = Properties.Settings.Default.CCoefficient;
                 if (Properties.Settings.Default.Csign == "-")
                 {
                     a = value * cvalue - Properties.Settings.Default.CValue;
@@ -1033,7 +1033,7 @@ namespace _1W485
             }
             else if (type == "D")
             {
-                cvalue = (double)Properties.Settings.Default.DCoefficient;
+                cvalue = Properties.Settings.Default.DCoefficient;
                 if (Properties.Settings.Default.Dsign == "-")
                 {
                     a = value * cvalue - Properties.Settings.Default.DValue;
@@ -1053,9 +1053,7 @@ namespace _1W485
         /// <returns></returns>
         public double[] bijiaominmax(double a, double b, double c, double d)
         {
-            double[] z;
-            double[] arrray = { a, b, c, d };
-            z = arrray;
+            double[] z = { a, b, c, d };
             Array.Sort(z);
             return z;
 
@@ -1096,9 +1094,9 @@ namespace _1W485
                 decibel = EvleNoHelp.GetPower(device.Signal);
             #region 处理负数
             // Shifts the dB value up so it is positive, then scales it by 141 into a percentage.
-            // Example: decibel -60 gives bb = (int)(60) + 1 = 61, and 61 / 141 * 100 = 43.26%.
-            int bb = (int)(decibel + 120) + 1;
-            decibel = bb / 141.0 * 100;
+            // Example: decibel -60 gives level = (int)(60) + 1 = 61, and 61 / 141 * 100 = 43.26%.
+            int level = (int)(decibel + 120) + 1;
+            decibel = level / 141.0 * 100;
             string sinal = decibel.ToString("F2") + "％";
             #endregion
             #endregion
@@ -1109,9 +1107,6 @@ namespace _1W485
             //探头状态数据源
             ArrayList statelistarrylist = new ArrayList();
             ArrayList adlistarrylist = new ArrayList();
-            int no1 = 1;
-            int no2 = 1;
-            int no3 = 1;
             #region 绑定温度数据
             if (device.Probelist == null)
                 return;
@@ -1161,26 +1156,26 @@ namespace _1W485
                }
                #endregion
                #region 绑定数据
-               string obj = "";
+               string line = "";
                 if (p.Tem >= -50 && p.Tem <= 120)
                 {
                     if (Properties.Settings.Default.Units)
                     {
-                        obj = (no) + "\t" + p.ProbeName + "\t\t" + (p.Tem).ToString("F2") +
+                        line = (no) + "\t" + p.ProbeName + "\t\t" + (p.Tem).ToString("F2") +
                         "C\t" + (p.Maxtem).ToString("F2") + "C\t" + (p.Mintem).ToString("F2") + "C\t" + (p.Avgtem).ToString("F2") + "C\n";
                     }
                     else
                     {
-                        obj = (no) + "\t" + p.ProbeName + "\t\t" + (32 + p.Tem * 1.8).ToString("F2") +
+                        line = (no) + "\t" + p.ProbeName + "\t\t" + (32 + p.Tem * 1.8).ToString("F2") +
                         "F\t" + (32 + p.Maxtem * 1.8).ToString("F2") + "F\t" + (32 + p.Mintem * 1.8).ToString("F2") + "F\t" + (32 + p.Avgtem * 1.8).ToString("F2") + "F\n";
 
                     }
                 }
                 else
                 {
-                    obj = no + "\t" + p.ProbeName + "\t\terror\t\terror\terror\terror\n";
+                    line = no + "\t" + p.ProbeName + "\t\terror\t\terror\terror\terror\n";
                 }
-                Temarrylist.Add(obj);
+                Temarrylist.Add(line);
                 no++;
                 #endregion
             }
@@ -1190,24 +1185,24 @@ namespace _1W485
             ChangShiState cstt = new ChangShiState(changshistate);
             ChangShiAD cstv = new ChangShiAD(changshiv);
             ChangLable cstel = new ChangLable(changxinhao);
-            object[] objectel = new object[] { lblxinhao, lblvt, On, Off, sinal, device.Voltage.ToString("F2"), device.Relay };
-            this.BeginInvoke(cstel, objectel);
+            object[] signalArgs = new object[] { lblxinhao, lblvt, On, Off, sinal, device.Voltage.ToString("F2"), device.Relay };
+            this.BeginInvoke(cstel, signalArgs);
             // All UI updates go through BeginInvoke because this runs on the reader thread; they
             // queue without waiting.
             if (Temarrylist.Count != 0)
             {
-                object[] object1 = new object[] { rhtdatas, Temarrylist };
-                this.BeginInvoke(cst, object1);
+                object[] temArgs = new object[] { rhtdatas, Temarrylist };
+                this.BeginInvoke(cst, temArgs);
             }
             if (statelistarrylist.Count != 0)
             {
-                object[] object3 = new object[] { null, statelistarrylist };
-                this.BeginInvoke(cstt, object3);
+                object[] stateArgs = new object[] { null, statelistarrylist };
+                this.BeginInvoke(cstt, stateArgs);
             }
             if (adlistarrylist.Count != 0)
             {
-                object[] object5 = new object[] { null, adlistarrylist };
-                this.BeginInvoke(cstv, object5);
+                object[] adArgs = new object[] { null, adlistarrylist };
+                this.BeginInvoke(cstv, adArgs);
             }
             #endregion
             #endregion
@@ -1222,25 +1217,25 @@ namespace _1W485
             { }
             else
             {
-                object[] o = new object[gvloglist.ColumnCount];
-                object[] o2 = new object[gvloglist.ColumnCount];
-                object[] o3 = new object[gvloglist.ColumnCount];
-                object[] o5 = new object[gvloglist.ColumnCount];
+                object[] logRow = new object[gvloglist.ColumnCount];
+                object[] fileRow = new object[gvloglist.ColumnCount];
+                object[] ds2450Row = new object[gvloglist.ColumnCount];
+                object[] ds2450FileRow = new object[gvloglist.ColumnCount];
                 // Rows get a number and time only while Gvno is within MaxLogNum, or when
                 // MaxLogNum is 0, which means no limit.
                 if (device.Gvno <= Properties.Settings.Default.MaxLogNum)
                 {
-                    o[0] = device.Gvno;
-                    o[1] = System.DateTime.Now;
-                    o3[0] = device.Gvno;
-                    o3[1] = System.DateTime.Now;
+                    logRow[0] = device.Gvno;
+                    logRow[1] = System.DateTime.Now;
+                    ds2450Row[0] = device.Gvno;
+                    ds2450Row[1] = System.DateTime.Now;
                 }
                 else if (Properties.Settings.Default.MaxLogNum == 0)
                 {
-                    o[0] = device.Gvno;
-                    o[1] = System.DateTime.Now;
-                    o3[0] = device.Gvno;
-                    o3[1] = System.DateTime.Now;
+                    logRow[0] = device.Gvno;
+                    logRow[1] = System.DateTime.Now;
+                    ds2450Row[0] = device.Gvno;
+                    ds2450Row[1] = System.DateTime.Now;
                 }
                 else
                 {
@@ -1260,49 +1255,48 @@ namespace _1W485
                     else
                     {
                         ClearGv cgv = new ClearGv(Cleargv);
-                        object[] obj2 = new object[] { gvloglist };
+                        object[] clearArgs = new object[] { gvloglist };
                         // The grid is cleared synchronously with Invoke so it is empty before the
                         // new first row is queued.
-                        this.Invoke(cgv, obj2);
+                        this.Invoke(cgv, clearArgs);
                         device.Gvno = 1;
-                        o[0] = device.Gvno;
-                        o[1] = System.DateTime.Now;
-                        o3[0] = device.Gvno;
-                        o3[1] = System.DateTime.Now;
+                        logRow[0] = device.Gvno;
+                        logRow[1] = System.DateTime.Now;
+                        ds2450Row[0] = device.Gvno;
+                        ds2450Row[1] = System.DateTime.Now;
                     }
                 }
                 #region 写日志到excel
                 if (Properties.Settings.Default.WriteDataText)
                 {
-                    o2[0] = device.LoginId;
-                    o2[1] = System.DateTime.Now;
-                    o5[0] = device.LoginId;
-                    o5[1] = System.DateTime.Now;
+                    fileRow[0] = device.LoginId;
+                    fileRow[1] = System.DateTime.Now;
+                    ds2450FileRow[0] = device.LoginId;
+                    ds2450FileRow[1] = System.DateTime.Now;
                 }
                 #endregion
                 // Columns 0 and 1 hold the number and time; probe readings fill from column 2 in
                 // probe list order.
                 int index = 2;
-                int index2 = 2;
                 foreach (Probe p in device.Probelist)
                 {
                     if (p.Tem >= -50 && p.Tem <= 120)
                     {
                         if (Properties.Settings.Default.Units)
                         {
-                            o[index] = p.Tem.ToString("F2") + "C";
-                            o2[index] = p.Tem.ToString("F2") + "C";
+                            logRow[index] = p.Tem.ToString("F2") + "C";
+                            fileRow[index] = p.Tem.ToString("F2") + "C";
                         }
                         else
                         {
-                            o[index] = (32 + p.Tem * 1.8).ToString("F2") + "F";
-                            o2[index] = (32 + p.Tem * 1.8).ToString("F2") + "F";
+                            logRow[index] = (32 + p.Tem * 1.8).ToString("F2") + "F";
+                            fileRow[index] = (32 + p.Tem * 1.8).ToString("F2") + "F";
                         }
                     }
                     else
                     {
-                        o[index] = "error";
-                        o2[index] = "error";
+                        logRow[index] = "error";
+                        fileRow[index] = "error";
                     }
                     index++;
                 }
@@ -1312,14 +1306,14 @@ namespace _1W485
                 {
                     //异步多线程改变日志
                     ChangLog cl = new ChangLog(changlog);
-                    object[] ob = new object[] { gvloglist, null, o, o3, device };
+                    object[] ob = new object[] { gvloglist, null, logRow, ds2450Row, device };
                     this.BeginInvoke(cl, ob);
                 }
                 else if (Properties.Settings.Default.MaxLogNum == 0)
                 {
                     //异步多线程改变日志
                     ChangLog cl = new ChangLog(changlog);
-                    object[] ob = new object[] { gvloglist, null, o, o3, device };
+                    object[] ob = new object[] { gvloglist, null, logRow, ds2450Row, device };
                     this.BeginInvoke(cl, ob);
                 }
                 if (Properties.Settings.Default.WriteDataText)
@@ -1330,13 +1324,13 @@ namespace _1W485
                     if (device.FileName != "" && device.FileName != null)
                     {
                         WriteFile wf = new WriteFile(CSVDemo.NewWriteCSV);
-                        object[] ob = new object[] { device, o2, gvloglist, this, 1 };
+                        object[] ob = new object[] { device, fileRow, gvloglist, this, 1 };
                         this.BeginInvoke(wf, ob);
                     }
                     if (device.Ds2450file != "" && device.Ds2450file != null)
                     {
                         WriteFile wf = new WriteFile(CSVDemo.NewWriteCSV);
-                        object[] ob = new object[] { device, o5, null, this, 2 };
+                        object[] ob = new object[] { device, ds2450FileRow, null, this, 2 };
                         this.BeginInvoke(wf, ob);
                     }
                 }
@@ -1370,9 +1364,8 @@ namespace _1W485
             Form form = Forms.currtlist[device.Address];
             //读取曲线图
 
-            AxTeeChart.AxTChart TChart1=null;
-            AxTeeChart.AxTChart TChart2=null;
-                TChart2 = (AxTeeChart.AxTChart)form.Controls.Find("Curve", false)[0];
+            AxTeeChart.AxTChart chart=null;
+                chart = (AxTeeChart.AxTChart)form.Controls.Find("Curve", false)[0];
             {
                 bool isbind = false;
                 #region 判斷最大曲線數到最大的時候提示
@@ -1396,9 +1389,9 @@ namespace _1W485
                     else
                     {
                         device.CurrId = 1;
-                        for (int b = 0; b < TChart2.SeriesCount; b++)
+                        for (int b = 0; b < chart.SeriesCount; b++)
                         {
-                            TChart2.Series(b).Clear();
+                            chart.Series(b).Clear();
                         }
 
                     }
@@ -1406,13 +1399,13 @@ namespace _1W485
                 }
                 #endregion
                 #region 绑定18b20曲线
-                if (TChart2 != null)
+                if (chart != null)
                 {
-                    for (int j = 0; j < TChart2.SeriesCount; j++)
+                    for (int j = 0; j < chart.SeriesCount; j++)
                     {
                         // A series is matched to a probe by its legend title, so a renamed probe
                         // stops being plotted.
-                        string title = TChart2.SeriesTitleLegend(j);
+                        string title = chart.SeriesTitleLegend(j);
                         for (int i = 0; i < device.Probelist.Count; i++)
                         {
                             if (title == device.Probelist[i].ProbeName)
@@ -1426,14 +1419,14 @@ namespace _1W485
                                             // The Y axis is kept 3 degrees beyond the device
                                             // extremes in the current unit, so curves never touch
                                             // the chart edge.
-                                            TChart2.Axis.Left.SetMinMax(device.Mintem - 3, device.Maxtem + 3);
-                                            TChart2.Series(j).AddXY(device.CurrId, device.Probelist[i].Tem,
+                                            chart.Axis.Left.SetMinMax(device.Mintem - 3, device.Maxtem + 3);
+                                            chart.Series(j).AddXY(device.CurrId, device.Probelist[i].Tem,
                                                 System.DateTime.Now.ToString("hh-mm-ss"), 5);
                                         }
                                         else
                                         {
-                                            TChart2.Axis.Left.SetMinMax(32 + device.Mintem * 1.8 - 3, 32 + device.Maxtem * 1.8 + 3);
-                                            TChart2.Series(j).AddXY(device.CurrId, 32 + device.Probelist[i].Tem * 1.8,
+                                            chart.Axis.Left.SetMinMax(32 + device.Mintem * 1.8 - 3, 32 + device.Maxtem * 1.8 + 3);
+                                            chart.Series(j).AddXY(device.CurrId, 32 + device.Probelist[i].Tem * 1.8,
                                                 System.DateTime.Now.ToString("hh-mm-ss"), 5);
                                         }
                                     }
@@ -1447,14 +1440,14 @@ namespace _1W485
                                     {
                                         if (Properties.Settings.Default.Units)
                                         {
-                                            TChart2.Axis.Left.SetMinMax(device.Mintem - 3, device.Maxtem + 3);
-                                            TChart2.Series(j).AddXY(device.CurrId, device.Probelist[i].Tem,
+                                            chart.Axis.Left.SetMinMax(device.Mintem - 3, device.Maxtem + 3);
+                                            chart.Series(j).AddXY(device.CurrId, device.Probelist[i].Tem,
                                                 System.DateTime.Now.ToString("hh-mm-ss"), 5);
                                         }
                                         else
                                         {
-                                            TChart2.Axis.Left.SetMinMax(32 + device.Mintem * 1.8 - 3, 32 + device.Maxtem * 1.8 + 3);
-                                            TChart2.Series(j).AddXY(device.CurrId, 32 + device.Probelist[i].Tem * 1.8,
+                                            chart.Axis.Left.SetMinMax(32 + device.Mintem * 1.8 - 3, 32 + device.Maxtem * 1.8 + 3);
+                                            chart.Series(j).AddXY(device.CurrId, 32 + device.Probelist[i].Tem * 1.8,
                                                 System.DateTime.Now.ToString("hh-mm-ss"), 5);
                                         }
                                     }

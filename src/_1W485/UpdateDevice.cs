@@ -30,7 +30,7 @@ namespace _1W485
         /// Last accepted address text (1 to 255), or null; used to undo any edit that breaks the
         /// rules.
         /// </summary>
-        private string param1 = null;
+        private string lastAddress = null;
 
         public UpdateDevice()
         {
@@ -44,7 +44,6 @@ namespace _1W485
                 if (comboBox1.Text != "")
                 {
                     button1.Enabled = true;
-                    string address = comboBox1.Text;
                 }
             }
         }
@@ -362,7 +361,7 @@ namespace _1W485
 
         private void textBox1_TextChanged(object sender, EventArgs e)
         {
-            // Setting Text inside this handler raises it again; param1 is always empty-valid or in
+            // Setting Text inside this handler raises it again; lastAddress is always empty-valid or in
             // range, so the second pass stops without a further change.
             Match m = Regex.Match(textBox1.Text, pattern);//m是正则表达式，是用来验证是否是数字型
             if (m.Success)
@@ -370,18 +369,18 @@ namespace _1W485
                 if (textBox1.Text == "")
                 {
                     button1.Enabled = false;
-                    param1 = null;
+                    lastAddress = null;
                 }
                 //大于0，不大于255
                 else if (1 <= Convert.ToInt32(textBox1.Text) && Convert.ToInt32(textBox1.Text) <= 255)
                 {
-                    param1 = textBox1.Text;
+                    lastAddress = textBox1.Text;
                     if (comboBox1.Text != "")
                         button1.Enabled = true;
                 }
                 else
                 {
-                    textBox1.Text = param1;
+                    textBox1.Text = lastAddress;
                     // Moves the caret to the end after the old text is restored, so typing goes on
                     // after the digits.
                     textBox1.SelectionStart = textBox1.Text.Length;
@@ -390,7 +389,7 @@ namespace _1W485
             else
             {
                 //恢复为前一个合法的值
-                textBox1.Text = param1;
+                textBox1.Text = lastAddress;
                 textBox1.SelectionStart = textBox1.Text.Length;
             }
         }
