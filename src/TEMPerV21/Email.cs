@@ -94,11 +94,11 @@ namespace TEMPerV21
             MailMessage mail = new MailMessage();//创建类
             // The sender address is built from the account name plus the domain chosen by
             // comboBox_emailType. An empty domain gives a string that MailAddress rejects.
-            string servreceiveErmail = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();
+            string senderEmail = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();
             string password =tbx_sendEMailPassword.Text.Trim();//发送方邮件地址的授权密码
             string receviceEmail = tbx_receviceEmailName.Text.Trim();//接收方的电子邮箱
             string receviceEmail2 = tbx_receviceEmailName2.Text.Trim();//接收方的电子邮箱
-            mail.From = new MailAddress(servreceiveErmail);
+            mail.From = new MailAddress(senderEmail);
             // With both recipients set, they are joined with a comma so that To.Add parses them as
             // two addresses. With neither set, To stays empty and the send fails inside try.
             if (receviceEmail != "" && receviceEmail2 != "")
@@ -147,7 +147,7 @@ namespace TEMPerV21
             {
                 // The credentials assigned here replace the UseDefaultCredentials setting made
                 // above.
-                client.Credentials = new System.Net.NetworkCredential(servreceiveErmail, password);
+                client.Credentials = new System.Net.NetworkCredential(senderEmail, password);
                 // SendAsync only queues the message. The counter below is raised when the send
                 // starts, and a failure reported later does not reach jj. SendCompleted is not
                 // attached to the client here.
@@ -202,15 +202,15 @@ namespace TEMPerV21
         public void SendMail()
         {
             MailMessage mail = new MailMessage();//创建类
-            string servreceiveErmail = "", password = "", host = "";
+            string senderEmail = "", password = "", host = "";
             // This runs on the byemail thread, so the boxes are read on the UI thread.
             this.Invoke((MethodInvoker)delegate
             {
-                servreceiveErmail = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();
+                senderEmail = tbx_sendEMailName.Text.Trim() + "@" + textBox5.Text.Trim();
                 password = tbx_sendEMailPassword.Text.Trim();//发送方邮件地址的授权密码
                 string receviceEmail = tbx_receviceEmailName.Text.Trim();//接收方的电子邮箱
                 string receviceEmail2 = tbx_receviceEmailName2.Text.Trim();//接收方的电子邮箱
-                mail.From = new MailAddress(servreceiveErmail);
+                mail.From = new MailAddress(senderEmail);
                 if (receviceEmail != "" && receviceEmail2 != "")
                 {
                      string arr = receviceEmail + "," + receviceEmail2;
@@ -254,7 +254,7 @@ namespace TEMPerV21
             }
             try
             {
-                client.Credentials = new System.Net.NetworkCredential(servreceiveErmail, password);
+                client.Credentials = new System.Net.NetworkCredential(senderEmail, password);
                 // The same rules as in SendbaojinMail apply. It runs on the byemail thread, so it
                 // must not touch controls except through Invoke, and it waits for the send.
                 client.Send(mail);
@@ -317,16 +317,16 @@ namespace TEMPerV21
                 }
                 // A blank recipient field counts as valid, so only filled-in fields are checked.
                 // At least one field was proven non-empty above.
-                bool flag1 = true;
+                bool email1Valid = true;
                 if (tbx_receviceEmailName.Text.Trim() != "")
                 {
                     if (help.validAtSym(tbx_receviceEmailName.Text))
                     {
-                        flag1 = true;
+                        email1Valid = true;
                     }
                     else
                     {
-                        flag1 = false;
+                        email1Valid = false;
                         tbx_receviceEmailName.Focus();
                         tbx_receviceEmailName.SelectAll();
                         if (timer1by1Email.Enabled)
@@ -354,16 +354,16 @@ namespace TEMPerV21
                         
                     }
                 }
-                bool flag2 = true;
+                bool email2Valid = true;
                 if (tbx_receviceEmailName2.Text.Trim() != "")
                 {
                     if (help.validAtSym(tbx_receviceEmailName2.Text))
                     {
-                        flag2 = true;
+                        email2Valid = true;
                     }
                     else
                     {
-                        flag2 = false;
+                        email2Valid = false;
                         tbx_receviceEmailName2.Focus();
                         tbx_receviceEmailName2.SelectAll();
                         if (timer1by1Email.Enabled)
@@ -389,7 +389,7 @@ namespace TEMPerV21
                     }
                 }
                 // The result is true only when both filled-in recipients passed validAtSym.
-                return (flag1 == false) ? false : (flag2 == false) ? false : true;
+                return email1Valid && email2Valid;
             }
             tbx_sendEMailName.Focus();
             if (timer1by1Email.Enabled)

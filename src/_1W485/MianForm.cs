@@ -1592,7 +1592,7 @@ namespace _1W485
             if (!IsExistFrom("Setting"))
             {
                 Setting set = new Setting();
-                set.mianform = this;
+                set.mianForm = this;
                 set.MdiParent = this;
                 set.Show();
             }

@@ -874,18 +874,18 @@ namespace _1W485
                 }
                 else
                 {
-                    bool emailFlag = true;
+                    bool email1Valid = true;
                     // An empty recipient box is allowed as long as the other one is filled in;
                     // only non-empty boxes are checked for format.
                     if (tbx_receviceEmailName.Text.Trim() != "")
                     {
                         if (help.validAtSym(tbx_receviceEmailName.Text) == true)
                         {
-                            emailFlag = true;
+                            email1Valid = true;
                         }
                         else
                         {
-                            emailFlag = false;
+                            email1Valid = false;
                             tbx_receviceEmailName.Focus();
                             tbx_receviceEmailName.SelectAll();
                             if (timer1by1Email.Enabled)
@@ -928,16 +928,16 @@ namespace _1W485
                             }
                         }
                     }
-                    bool emailFlag2 = true;
+                    bool email2Valid = true;
                     if (tbx_receviceEmailName2.Text.Trim() != "")
                     {
                         if (help.validAtSym(tbx_receviceEmailName2.Text) == true)
                         {
-                            emailFlag2 = true;
+                            email2Valid = true;
                         }
                         else
                         {
-                            emailFlag2 = false;
+                            email2Valid = false;
                             tbx_receviceEmailName2.Focus();
                             tbx_receviceEmailName2.SelectAll();
                             if (timer1by1Email.Enabled)
@@ -979,7 +979,7 @@ namespace _1W485
                     }
                     // Both boxes are always checked, so when both are invalid, focus ends on box 2
                     // and two messages are shown.
-                    return (emailFlag && emailFlag2);
+                    return (email1Valid && email2Valid);
                 }                                  
             }
             else

@@ -8,13 +8,13 @@ using _RF4432.Properties;
 namespace _1W485
 {
     /// <summary>
-    /// Settings form. mianform must be assigned before the form loads, because Setting_Load,
+    /// Settings form. mianForm must be assigned before the form loads, because Setting_Load,
     /// btnSave_Click and Setting_FormClosed all use it. Several handlers save Settings.Default at
     /// once, independent of btnSave.
     /// </summary>
     public class Setting : Form
     {
-        public MianForm mianform = null;
+        public MianForm mianForm = null;
         public bool btnstarte = false;
         public bool btnstope = false;
         public bool isrun = false;
@@ -89,11 +89,11 @@ namespace _1W485
             InitializeComponent();
         }
        /// <summary>
-       /// Hides every MDI child of mianform whose Name differs from this form's Name.
+       /// Hides every MDI child of mianForm whose Name differs from this form's Name.
        /// </summary>
        public void hideForm()
         {
-           foreach (Form f in  mianform.MdiChildren )           
+           foreach (Form f in  mianForm.MdiChildren )           
            {
                if (f.Name != this.Name)
                {
@@ -120,12 +120,12 @@ namespace _1W485
                {
                    if (device.Address == form.Name)
                    {
-                       bool isback = false;
+                       bool hasSeries = false;
                        for (int i = 0; i < device.Probelist.Count; i++)
                        {
                            if (device.Probelist[i].Probetype == "DS18b20" || device.Probelist[i].Probetype == "FM75")
                            {
-                               isback = true;
+                               hasSeries = true;
                                // AddSeries returns the index of the new series.
                                int j = mychart.AddSeries(TeeChart.ESeriesClass.scLine);
                                mychart.Series(j).Title = device.Probelist[i].ProbeName;
@@ -134,7 +134,7 @@ namespace _1W485
 
                        // A device with no DS18b20 or FM75 probe keeps an empty chart, and its header
                        // and legend settings stay untouched.
-                       if (isback == false)
+                       if (hasSeries == false)
                            continue;
                        mychart.Header.Visible = false;
                        mychart.Legend.CheckBoxes = true;
@@ -288,39 +288,39 @@ namespace _1W485
                 // milliseconds, e.g. 2 → 2000.
                 Settings.Default.TimeLag = Convert.ToInt32(numericUpDown1.Value);
 
-                this.mianform.TimerReadData.Interval = Settings.Default.TimeLag * 1000;
+                this.mianForm.TimerReadData.Interval = Settings.Default.TimeLag * 1000;
                 
                 // SetSave is false while this form is open (set in Setting_Load) and true once
                 // saved.
                 SetSave = true;
                 hideForm();
-                bool isch = false;
-                // rbLanguage2 means Language true, which selects en-US below. isch records whether
+                bool languageChanged = false;
+                // rbLanguage2 means Language true, which selects en-US below. languageChanged records whether
                 // the choice changed, so the strings are re-applied and a restart is offered only
                 // then.
                 if (rbLanguage2.Checked)
                 {
                     if( !Settings.Default.Language)
                         {
-                    isch = true;}
+                    languageChanged = true;}
                     Settings.Default.Language = true;
                 }
                 else
                 {
                     if( Settings.Default.Language)
                     {
-                    isch = true;}
+                    languageChanged = true;}
                     Settings.Default.Language = false;
                 }
-                if (isch)
+                if (languageChanged)
                 {
                     if (Settings.Default.Language)
                     {
-                        Garvoria.LanguageLibrary.SetLanguage.SetLang("en-US", mianform, typeof(MianForm));
+                        Garvoria.LanguageLibrary.SetLanguage.SetLang("en-US", mianForm, typeof(MianForm));
                     }
                     else
                     {
-                        Garvoria.LanguageLibrary.SetLanguage.SetLang("zh-CHS", mianform, typeof(MianForm));
+                        Garvoria.LanguageLibrary.SetLanguage.SetLang("zh-CHS", mianForm, typeof(MianForm));
                     }
                 }
                 Settings.Default.Save();
@@ -329,7 +329,7 @@ namespace _1W485
                 string path = System.IO.Path.Combine(Application.StartupPath, "RF4432.exe");
                 if (Settings.Default.Language)
                 {
-                    if (!isch)
+                    if (!languageChanged)
                         MessageBox.Show("Save Succeed!");
                     else
                     {
@@ -344,7 +344,7 @@ namespace _1W485
                 }
                 else
                 {
-                    if (!isch)
+                    if (!languageChanged)
                     {
                         MessageBox.Show("保存成功!");
                     }
@@ -382,24 +382,24 @@ namespace _1W485
        /// <param name="e"></param>
         private void Setting_Load(object sender, EventArgs e)
         {
-            // Polling and the Start/Stop buttons of mianform are suspended while this form is
+            // Polling and the Start/Stop buttons of mianForm are suspended while this form is
             // open. isrun and isbtn record whether anything was changed, so Setting_FormClosed
             // restores exactly the earlier state and nothing more.
-            if (mianform.TimerReadData.Enabled)
+            if (mianForm.TimerReadData.Enabled)
             {
                 isrun = true;
-                mianform.TimerReadData.Enabled = false;
+                mianForm.TimerReadData.Enabled = false;
                 if(Settings.Default.Language)
-                    mianform.txtMessageBox.AppendText("Device to stop functioning...\n");
+                    mianForm.txtMessageBox.AppendText("Device to stop functioning...\n");
                 else
-                mianform.txtMessageBox.AppendText("停止运行设备...");
+                mianForm.txtMessageBox.AppendText("停止运行设备...");
             }
-            if (mianform.btnStart.Enabled || mianform.btnStop.Enabled)
+            if (mianForm.btnStart.Enabled || mianForm.btnStop.Enabled)
             {
-                btnstarte = mianform.btnStart.Enabled;
-                btnstope = mianform.btnStop.Enabled;
-                mianform.btnStart.Enabled = false;
-                mianform.btnStop.Enabled = false;
+                btnstarte = mianForm.btnStart.Enabled;
+                btnstope = mianForm.btnStop.Enabled;
+                mianForm.btnStart.Enabled = false;
+                mianForm.btnStop.Enabled = false;
                 isbtn = true;
             }
             SetSave = false;
@@ -548,21 +548,21 @@ namespace _1W485
 
         private void Setting_FormClosed(object sender, FormClosedEventArgs e)
         {
-            mianform.isgetfouse = false;
+            mianForm.isgetfouse = false;
            // Polling restarts only if Setting_Load stopped it.
            if(isrun)
            {
-                mianform.TimerReadData.Enabled = true;
+                mianForm.TimerReadData.Enabled = true;
                 if(Settings.Default.Language)
-                    mianform.txtMessageBox.AppendText("Run Device...\n");
+                    mianForm.txtMessageBox.AppendText("Run Device...\n");
                 else
-                mianform.txtMessageBox.AppendText("运行设备...\n"); 
+                mianForm.txtMessageBox.AppendText("运行设备...\n"); 
            }
            // Each button gets back its own earlier Enabled value, not simply true.
            if (isbtn)
            {
-               mianform.btnStop.Enabled = btnstope;
-               mianform.btnStart.Enabled = btnstarte;
+               mianForm.btnStop.Enabled = btnstope;
+               mianForm.btnStart.Enabled = btnstarte;
            }
 
         }
@@ -678,10 +678,10 @@ namespace _1W485
             }
         }
         /// <summary>
-        /// The device and probe picked in the combo boxes; button2_Click edits prboe in place.
+        /// The device and probe picked in the combo boxes; button2_Click edits selectedProbe in place.
         /// </summary>
         _1W485.Models.Device device = null;
-        _1W485.Models.Probe prboe=null;
+        _1W485.Models.Probe selectedProbe=null;
         private void cboaddress_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cboaddress.Text != "")
@@ -689,7 +689,7 @@ namespace _1W485
                 // The device is kept for later probe lookups by name.
                 device = _1W485.Models.DeviceCollection.GetDeviceByAddress(cboaddress.Text);
                 BindProbes(device);
-                prboe = null;
+                selectedProbe = null;
             }
         }
         /// <summary>
@@ -717,29 +717,29 @@ namespace _1W485
                 string name = cboprobes.Text;
                 if (device != null)
                 {
-                    prboe = GetProbeByName(name);
+                    selectedProbe = GetProbeByName(name);
                     double temp;
                     // Probe values are Celsius. In Fahrenheit mode they are shown converted, e.g.
                     // 25 → 77. A missing value blanks the box.
-                    if (prboe.SluggishTemp.HasValue )
+                    if (selectedProbe.SluggishTemp.HasValue )
                     {
                         if (Settings.Default.Units)
-                            txtprobechi.Text = prboe.SluggishTemp.Value.ToString();
+                            txtprobechi.Text = selectedProbe.SluggishTemp.Value.ToString();
                         else
                         {
-                            temp = 32 + prboe.SluggishTemp.Value * 1.8;
+                            temp = 32 + selectedProbe.SluggishTemp.Value * 1.8;
                             txtprobechi.Text = temp.ToString();
                         }
                     }
                     else
                         txtprobechi.Text = null;
-                    if (prboe.AlarmTemp.HasValue)
+                    if (selectedProbe.AlarmTemp.HasValue)
                     {
                         if (Settings.Default.Units)
-                            txtprobebao.Text = prboe.AlarmTemp.Value.ToString();
+                            txtprobebao.Text = selectedProbe.AlarmTemp.Value.ToString();
                         else
                         {
-                            temp = 32 + prboe.AlarmTemp.Value * 1.8;
+                            temp = 32 + selectedProbe.AlarmTemp.Value * 1.8;
                             txtprobebao.Text = temp.ToString();
                         }
                     }
@@ -757,7 +757,7 @@ namespace _1W485
         private void button2_Click(object sender, EventArgs e)
         {
             // A probe must have been chosen in cboprobes; otherwise nothing happens.
-            if (prboe != null)
+            if (selectedProbe != null)
             {
                 double? bao = null;
                 double? chi = null;
@@ -781,23 +781,23 @@ namespace _1W485
                     {
                         // Fahrenheit input is converted to Celsius before it is stored on the
                         // probe, e.g. 212 → (212 − 32) / 1.8 = 100.
-                        bao = (double)(bao - 32) / 1.8;
+                        bao = (bao - 32) / 1.8;
                     }
                     if (chi != null)
                     {
-                        chi = (double)(chi - 32) / 1.8;
+                        chi = (chi - 32) / 1.8;
                     }
                 }
                 // The old values are kept so the probe can be put back if writing the XML file
                 // fails. That keeps the in-memory probe and the file in step.
-                double? temp = prboe.AlarmTemp;
-                double? tsluggis = prboe.SluggishTemp;
+                double? oldAlarm = selectedProbe.AlarmTemp;
+                double? oldSluggish = selectedProbe.SluggishTemp;
                 if (bao != null || chi != null)
                 {
-                    prboe.SluggishTemp = chi;
-                    prboe.AlarmTemp = bao;
-                    bool isc = _1W485.ADL.XMLOperating.changnode(mianform.xmlurl);
-                    if (isc)
+                    selectedProbe.SluggishTemp = chi;
+                    selectedProbe.AlarmTemp = bao;
+                    bool saved = _1W485.ADL.XMLOperating.changnode(mianForm.xmlurl);
+                    if (saved)
                     {
                         if (!Settings.Default.Language)
                             MessageBox.Show("设置成功！");
@@ -806,8 +806,8 @@ namespace _1W485
                     }
                     else
                     {
-                        prboe.SluggishTemp = tsluggis;
-                        prboe.AlarmTemp = temp;
+                        selectedProbe.SluggishTemp = oldSluggish;
+                        selectedProbe.AlarmTemp = oldAlarm;
                         if (!Settings.Default.Language)
                             MessageBox.Show("设置失败！");
                         else
@@ -818,10 +818,10 @@ namespace _1W485
                 }
                 else if (bao == null && chi == null)
                 {
-                    prboe.SluggishTemp = chi;
-                    prboe.AlarmTemp = bao;
-                    bool isc = _1W485.ADL.XMLOperating.changnode(mianform.xmlurl);
-                    if (isc)
+                    selectedProbe.SluggishTemp = chi;
+                    selectedProbe.AlarmTemp = bao;
+                    bool saved = _1W485.ADL.XMLOperating.changnode(mianForm.xmlurl);
+                    if (saved)
                     {
                         if (!Settings.Default.Language)
                             MessageBox.Show("设置成功！");
@@ -830,8 +830,8 @@ namespace _1W485
                     }
                     else
                     {
-                        prboe.SluggishTemp = tsluggis;
-                        prboe.AlarmTemp = temp;
+                        selectedProbe.SluggishTemp = oldSluggish;
+                        selectedProbe.AlarmTemp = oldAlarm;
                         if (!Settings.Default.Language)
                             MessageBox.Show("设置失败！");
                         else
